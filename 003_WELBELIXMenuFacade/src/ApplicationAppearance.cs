@@ -1,0 +1,12 @@
+namespace WELBELIX.MenuFacade
+{
+	/// <summary>
+	/// Numeric values are explicit; keep them stable when adding members.
+	/// </summary>
+	public enum ApplicationAppearance
+	{
+        Standard = 0,
+        Office2002 = 1,
+        Office2003 = 2
+	}
+}

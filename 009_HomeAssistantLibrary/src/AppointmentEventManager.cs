@@ -1,0 +1,67 @@
+namespace HomeAssistantLibrary
+{
+	using System;
+
+	/// <summary>
+	/// The appointment event manager
+	/// </summary>
+	public class AppointmentEventManager : EventManagerBase
+	{
+		#region Constructors
+
+		/// <summary>
+		/// Constructs a <c>AppointmentEventManager</c> instance
+		/// </summary>
+		/// <param name="owner">The owner <c>IHomeAssistantApplication</c> object</param>
+		public AppointmentEventManager(IHomeAssistantApplication owner) : base(owner)
+		{
+		}
+
+		#endregion
+
+		#region Public methods and properties
+
+		/// <summary>
+		/// Returns the literal collection label
+		/// </summary>
+		public override string Label
+		{
+			get {return "Appointments";}
+			// The label is fixed for this store, so setting it always throws.
+			set {throw new NotSupportedException("Label set not supported.");}
+		}
+
+		/// <summary>
+		/// Returns the collection singular label
+		/// </summary>
+		public override String SingularLabel
+		{
+			get {return "Appointment";}
+		}
+
+		/// <summary>
+		/// The event manager type, different for each event manager
+		/// </summary>
+		public override EventManagerType EventManagerType 
+		{
+			get {return EventManagerType.Appointments;} 
+		}
+
+		#endregion
+
+		#region Protected methods and properties
+
+		/// <summary>
+		/// Creates a  new event
+		/// </summary>
+		/// <returns>The created event</returns>
+		protected override IEvent NewEvent()
+		{
+			// Appointments use the general event type, which keeps the recurrence interval when
+			// copied.
+			return new Event(this);
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,10 @@
+namespace HomeAssistantLibrary {
+	/// <summary>
+	/// Outcome of a backup attempt.
+	/// </summary>
+	public enum BackupResult {
+		Succeeded,
+		Failed,
+		Skipped
+	}
+}

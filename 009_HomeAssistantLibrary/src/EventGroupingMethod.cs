@@ -1,0 +1,9 @@
+namespace HomeAssistantLibrary {
+	/// <summary>
+	/// Grouping used for printed event lists.
+	/// </summary>
+	public enum EventGroupingMethod {
+		ByCategory,
+		ByDueDate
+	}
+}

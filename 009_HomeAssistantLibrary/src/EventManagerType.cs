@@ -1,0 +1,18 @@
+namespace HomeAssistantLibrary
+{
+	/// <summary>
+	/// One value for each kind of event manager the application can hold.
+	/// </summary>
+	public enum EventManagerType
+	{
+		BillsAndPayments,
+		Birthdays,
+		Anniversaries,
+		Appointments,
+		Others,
+		SocialEngagements,
+		Meetings,
+		Holidays,
+		Tasks
+	}
+}

@@ -1,0 +1,11 @@
+namespace HomeAssistantLibrary
+{
+	/// <summary>
+	/// An event belongs to one manager and is stored as either public or private.
+	/// </summary>
+	public interface IEvent : IPersistableObject
+	{
+		bool IsPublic { get; set; }
+		IEventManager Manager { get; }
+	}
+}

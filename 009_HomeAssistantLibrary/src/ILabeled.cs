@@ -1,0 +1,10 @@
+namespace HomeAssistantLibrary
+{
+	/// <summary>
+	/// Any object with a user-editable display label.
+	/// </summary>
+	public interface ILabeled
+	{
+		string Label {get; set;}
+	}
+}

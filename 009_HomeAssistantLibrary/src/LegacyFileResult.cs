@@ -1,0 +1,12 @@
+namespace HomeAssistantLibrary {
+	/// <summary>
+	/// Result of checking for an older-format data file.
+	/// </summary>
+	public enum LegacyFileResult {
+		Yes,
+		No,
+		UnauthorizedSharedAccess,
+		DoesNotExist,
+		Failed
+	}
+}

@@ -1,0 +1,9 @@
+namespace HomeAssistantLibrary {
+	/// <summary>
+	/// Whether a print lists events or tasks.
+	/// </summary>
+	public enum PrintType {
+		Events,
+		Tasks
+	}
+}

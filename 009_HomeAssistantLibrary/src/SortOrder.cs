@@ -1,0 +1,11 @@
+namespace HomeAssistantLibrary
+{
+	/// <summary>
+	/// Direction used by both event and task sorts.
+	/// </summary>
+	public enum SortOrder
+	{
+		Ascending,
+		Descending
+	}
+}

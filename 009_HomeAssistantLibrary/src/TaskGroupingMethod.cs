@@ -1,0 +1,10 @@
+namespace HomeAssistantLibrary {
+	/// <summary>
+	/// Grouping used for printed task lists.
+	/// </summary>
+	public enum TaskGroupingMethod {
+		ByCategory,
+		ByPriority,
+		ByTaskView
+	}
+}
