@@ -1,6 +1,6 @@
 using System;
 using Microsoft.Win32;
-using WELBELIX.CommonLibrary.Libraries;
+using WELBELIX.CommonLibrary;
 
 namespace RegistrationUpdater
 {

@@ -1,6 +1,6 @@
 using System;
 
-using WELBELIX.CommonLibrary.Libraries;
+using WELBELIX.CommonLibrary;
 using Microsoft.Win32;
 
 namespace RunKeyCreator

@@ -27,7 +27,7 @@ namespace WELBELIX.CommonLibrary
 		{
 			bool soundPlayed = false;
 
-			if (EnvironmentLibrary.GetIsWindowsXP())
+			if (EnvironmentLibrary.GetIsWindowsXPOrSibling())
 			{
 				soundPlayed = PlayWindowsXPClickSound();
 			}

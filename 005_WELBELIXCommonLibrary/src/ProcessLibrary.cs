@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Diagnostics;
 
@@ -9,6 +10,24 @@ namespace WELBELIX.CommonLibrary
 		public ProcessLibrary()
 		{
 		}
+
+		/// <summary>
+		/// Returns a list of strings that contain a file name and version number for each loaded module. NOTE: must be called in the correct assembly.
+		/// </summary>
+        public static List< string > GetLoadedModules()
+        {
+            List< string > versionInfo = new List< string >();
+
+            ProcessModuleCollection modules = Process.GetCurrentProcess().Modules;
+            foreach ( ProcessModule module in modules )
+            {
+                FileVersionInfo fileVersionInfo = module.FileVersionInfo;
+
+                versionInfo.Add ( fileVersionInfo.FileName + " (" + fileVersionInfo.FileVersion + ")" );
+            }
+
+            return versionInfo;
+        }
 
 		public static string GetFullExePathAndName()
 		{

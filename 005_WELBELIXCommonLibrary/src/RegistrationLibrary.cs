@@ -1,5 +1,6 @@
 using System;
 using System.Collections;		// arraylist
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using WELBELIX.CommonLibrary;
@@ -121,6 +122,32 @@ namespace WELBELIX.CommonLibrary
 
 			return (evaluationPeriod - DateTime.Today.Subtract(installDate).Days);
 		}
+
+        public static bool IsNewerVersion ( string latestVersion, string currentVersion )
+        {
+            List <string> versionComps = StringLibrary.GetTokens ( currentVersion, '.' );
+            int major1 = int.Parse(versionComps[0]);
+            int minor1 = int.Parse(versionComps[1]);
+            int rev1 = int.Parse(versionComps[2]);
+            int build1 = int.Parse(versionComps[3]);
+
+            List< string > versionToken = StringLibrary.GetTokens ( latestVersion, '.' );
+            int major = int.Parse(versionToken[0]);
+            int minor = int.Parse(versionToken[1]);
+            int rev = int.Parse(versionToken[2]);
+            int build = int.Parse(versionToken[3]);
+
+			if ( major > major1 )
+				return true;
+			if ( major == major1 && minor > minor1 )
+				return true;
+			if ( major == major1 && minor == minor1 && rev > rev1 )
+				return true;
+			if ( major == major1 && minor == minor1 && rev == rev1 && build > build1 )
+				return true;
+
+			return false;
+        }
 
 		//---------------- private methods
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;		// arraylist
+using System.Collections.Generic;
 
 namespace WELBELIX.CommonLibrary 
 {
@@ -38,7 +39,7 @@ namespace WELBELIX.CommonLibrary
 			return text;
 		}
 
-		public static ArrayList GetTokens(string text, char delimiter)
+		public static List<string> GetTokens(string text, char delimiter)
 		{
 			int startIndex = 0;
 			int length = 0;
@@ -46,7 +47,7 @@ namespace WELBELIX.CommonLibrary
 			char quote = '"';
 			string token = string.Empty;
 
-			ArrayList tokens = new ArrayList();
+			List<string> tokens = new List<string>();
 			char [] arrayOfChars = text.ToCharArray();
 
 			for (int i = 0 ; i <= arrayOfChars.GetUpperBound(0); i++)

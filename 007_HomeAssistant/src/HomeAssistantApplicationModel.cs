@@ -40,7 +40,7 @@ namespace HomeAssistant
 			// case the running window is brought forward and this process quits.
 			if (ProcessLibrary.GetPreviousInstanceExists()) {
 				string	currentUser			= ReadCurrentUser();
-				if (EnvironmentLibrary.GetIsWindowsXP() && currentUser != System.Environment.UserName) {
+				if (EnvironmentLibrary.GetIsWindowsXPOrSibling() && currentUser != System.Environment.UserName) {
 					// An empty recorded user means the previous owner released the file, so this
 					// user takes it over with full access.
 					if (currentUser == string.Empty) {

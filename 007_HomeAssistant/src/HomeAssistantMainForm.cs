@@ -733,7 +733,7 @@ namespace HomeAssistant
 
 			// XP gets the standard icon set and other systems the 256-pixel set. Both lists must
 			// keep the same order because the toolbar buttons use fixed indexes.
-			if (EnvironmentLibrary.GetIsWindowsXP())
+			if (EnvironmentLibrary.GetIsWindowsXPOrSibling())
 			{
 				this.imageListIcons.Images.Add(Icon.FromHandle(IconFactory.Instance.FileIcon.Handle));
 				this.imageListIcons.Images.Add(Icon.FromHandle(IconFactory.Instance.SaveIcon.Handle));

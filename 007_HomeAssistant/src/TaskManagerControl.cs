@@ -602,7 +602,7 @@ namespace HomeAssistant
             // On XP the standard icons are loaded, otherwise the 256-pixel variants. The order
             // must stay the same in both branches because toolbar buttons refer to images by
             // index.
-            if (WELBELIX.CommonLibrary.EnvironmentLibrary.GetIsWindowsXP())
+            if (WELBELIX.CommonLibrary.EnvironmentLibrary.GetIsWindowsXPOrSibling())
             {
                 imageListIcons.Images.Add(System.Drawing.Icon.FromHandle(WELBELIX.CommonLibrary.Icons.IconFactory.Instance.SaveIcon.Handle));
                 imageListIcons.Images.Add(System.Drawing.Icon.FromHandle(WELBELIX.CommonLibrary.Icons.IconFactory.Instance.NewIcon.Handle));

@@ -50,7 +50,7 @@ namespace HomeAssistant {
 				ApplicationName);
 
 
-			if (EnvironmentLibrary.GetIsWindowsXP()) {
+			if (EnvironmentLibrary.GetIsWindowsXPOrSibling()) {
 				this.Icon = IconFactory.Instance.PropertiesIcon_16;
 			}
 			else {

@@ -61,7 +61,7 @@ namespace HomeAssistantControls
 
 			// Windows XP gets the 16-pixel icon variant; other systems get the one with the 256
 			// entry.
-			if (EnvironmentLibrary.GetIsWindowsXP())
+			if (EnvironmentLibrary.GetIsWindowsXPOrSibling())
 			{
 				this.Icon = IconFactory.Instance.CalendarMonthIcon_16;
 			}

@@ -3,7 +3,7 @@ using System;
 using System.Windows.Forms;
 using System.Globalization;
 using System.ComponentModel;
-using WELBELIX.CommonLibrary.Libraries;
+using WELBELIX.CommonLibrary;
 #endregion
 namespace HomeAssistantControls
 {

@@ -676,7 +676,7 @@ namespace HomeAssistantControls
         private void InitializeTabColor()
         {
             // If we are not on a Windows XP system, need to reset the tab's background color to match the theme.
-            if (!WELBELIX.CommonLibrary.EnvironmentLibrary.GetIsWindowsXP())
+            if (!WELBELIX.CommonLibrary.EnvironmentLibrary.GetIsWindowsXPOrSibling())
             {
                 // The designer gives both pages ControlLightLight. Outside Windows XP they are set
                 // back to Control.

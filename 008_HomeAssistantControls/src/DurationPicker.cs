@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using WELBELIX.CommonLibrary.Libraries;
+using WELBELIX.CommonLibrary;
 using WELBELIX.CommonLibrary.Support;
 using WELBELIX.CommonLibrary.Windows.Forms;
 using WELBELIX.CommonLibrary.Windows.Forms.Controls;

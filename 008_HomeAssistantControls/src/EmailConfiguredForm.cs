@@ -2,7 +2,7 @@
 using System;
 using System.ComponentModel;
 using WELBELIX.CommonLibrary.Icons;
-using WELBELIX.CommonLibrary.Libraries;
+using WELBELIX.CommonLibrary;
 #endregion
 namespace HomeAssistantControls
 {

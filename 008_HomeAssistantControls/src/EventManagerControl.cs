@@ -522,7 +522,7 @@ namespace HomeAssistantControls
 			imageListIcons.ImageSize = new Size(32, 32);
 
 			// Windows 2000 and XP icons
-			if (EnvironmentLibrary.GetIsWindowsXP() == true)
+			if (EnvironmentLibrary.GetIsWindowsXPOrSibling() == true)
 			{
 				// Both branches must add the same five icons in the same order, because the
 				// toolbar refers to them only by position.

@@ -28,7 +28,7 @@ namespace HomeAssistantControls
 			// Windows XP gets the plain _16 icon and every other Windows version gets the _16_256
 			// variant. Every icon getter below follows this same rule, so adding a new icon means
 			// supplying both variants in IconFactory.
-			if(EnvironmentLibrary.GetIsWindowsXP())
+			if(EnvironmentLibrary.GetIsWindowsXPOrSibling())
 				return IconFactory.Instance.NewIcon_16;
 			else
 				return IconFactory.Instance.NewIcon_16_256;
@@ -40,7 +40,7 @@ namespace HomeAssistantControls
 		/// <returns>Icon (could be 16 index color or 16x16 256 color icon</returns>
 		public static System.Drawing.Icon GetEditIcon_16()
 		{
-			if(EnvironmentLibrary.GetIsWindowsXP())
+			if(EnvironmentLibrary.GetIsWindowsXPOrSibling())
 				return IconFactory.Instance.EditIcon_16;
 			else
 				return IconFactory.Instance.EditIcon_16_256;
@@ -52,7 +52,7 @@ namespace HomeAssistantControls
 		/// <returns>Icon (could be 16 index color or 16x16 256 color icon</returns>
 		public static System.Drawing.Icon GetDeleteIcon_16()
 		{
-			if(EnvironmentLibrary.GetIsWindowsXP())
+			if(EnvironmentLibrary.GetIsWindowsXPOrSibling())
 				return IconFactory.Instance.DeleteIcon_16;
 			else
 				return IconFactory.Instance.DeleteIcon_16_256;
@@ -64,7 +64,7 @@ namespace HomeAssistantControls
 		/// <returns>Icon (could be 16 index color or 16x16 256 color icon</returns>
 		public static System.Drawing.Icon GetForwardIcon_16()
 		{
-			if(EnvironmentLibrary.GetIsWindowsXP())
+			if(EnvironmentLibrary.GetIsWindowsXPOrSibling())
 				return IconFactory.Instance.ForwardIcon_16;
 			else
 				return IconFactory.Instance.ForwardIcon_16_256;
@@ -77,7 +77,7 @@ namespace HomeAssistantControls
 		public static System.Drawing.Icon GetOpenIcon_16()
 		{
 			// The "open" action uses the file icon rather than an icon named for opening.
-			if(EnvironmentLibrary.GetIsWindowsXP())
+			if(EnvironmentLibrary.GetIsWindowsXPOrSibling())
 				return IconFactory.Instance.FileIcon_16;
 			else
 				return IconFactory.Instance.FileIcon_16_256;
@@ -89,7 +89,7 @@ namespace HomeAssistantControls
 		/// <returns>Icon (could be 16 index color or 16x16 256 color icon</returns>
 		public static System.Drawing.Icon GetSaveIcon_16()
 		{
-			if(EnvironmentLibrary.GetIsWindowsXP())
+			if(EnvironmentLibrary.GetIsWindowsXPOrSibling())
 				return IconFactory.Instance.SaveIcon_16;
 			else
 				return IconFactory.Instance.SaveIcon_16_256;
@@ -102,7 +102,7 @@ namespace HomeAssistantControls
         public static System.Drawing.Icon ExitIcon_16()
         {
             // The exit action uses the close icon pair.
-            if (EnvironmentLibrary.GetIsWindowsXP())
+            if (EnvironmentLibrary.GetIsWindowsXPOrSibling())
                 return IconFactory.Instance.CloseIcon_16;
             else
                 return IconFactory.Instance.CloseIcon_16_256;
@@ -114,7 +114,7 @@ namespace HomeAssistantControls
 		/// <returns>Icon (could be 16 index color or 16x16 256 color icon</returns>
 		public static System.Drawing.Icon ViewIcon_16()
 		{
-			if(EnvironmentLibrary.GetIsWindowsXP())
+			if(EnvironmentLibrary.GetIsWindowsXPOrSibling())
 				return IconFactory.Instance.ViewIcon_16;
 			else
 				return IconFactory.Instance.ViewIcon_16_256;
@@ -128,7 +128,7 @@ namespace HomeAssistantControls
 		{
 			// The calendar action uses the month-view calendar icon, and the date calculator below
 			// uses the multiweek one.
-			if(EnvironmentLibrary.GetIsWindowsXP())
+			if(EnvironmentLibrary.GetIsWindowsXPOrSibling())
 				return IconFactory.Instance.CalendarMonthIcon_16;
 			else
 				return IconFactory.Instance.CalendarMonthIcon_16_256;
@@ -140,7 +140,7 @@ namespace HomeAssistantControls
 		/// <returns>Icon (could be 16 index color or 16x16 256 color icon</returns>
 		public static System.Drawing.Icon DateCalculatorIcon_16()
 		{
-			if(EnvironmentLibrary.GetIsWindowsXP())
+			if(EnvironmentLibrary.GetIsWindowsXPOrSibling())
 				return IconFactory.Instance.CalendarMultiweekIcon_16;
 			else
 				return IconFactory.Instance.CalendarMultiweekIcon_16_256;
@@ -153,7 +153,7 @@ namespace HomeAssistantControls
 		public static System.Drawing.Icon TaskListIcon_16()
 		{
 			// The task list action uses the properties icon pair.
-			if(EnvironmentLibrary.GetIsWindowsXP())
+			if(EnvironmentLibrary.GetIsWindowsXPOrSibling())
 				return IconFactory.Instance.PropertiesIcon_16;
 			else
 				return IconFactory.Instance.PropertiesIcon_16_256;
@@ -165,7 +165,7 @@ namespace HomeAssistantControls
 		/// <returns>Icon (could be 16 index color or 16x16 256 color icon</returns>
 		public static System.Drawing.Icon OptionsIcon_16()
 		{
-			if(EnvironmentLibrary.GetIsWindowsXP())
+			if(EnvironmentLibrary.GetIsWindowsXPOrSibling())
 				return IconFactory.Instance.GeneralOptionsIcon_16;
 			else
 				return IconFactory.Instance.GeneralOptionsIcon_16_256;
@@ -177,7 +177,7 @@ namespace HomeAssistantControls
 		/// <returns>Icon (could be 16 index color or 16x16 256 color icon</returns>
 		public static System.Drawing.Icon SecurityIcon_16()
 		{
-			if(EnvironmentLibrary.GetIsWindowsXP())
+			if(EnvironmentLibrary.GetIsWindowsXPOrSibling())
 				return IconFactory.Instance.SecurityIcon_16;
 			else
 				return IconFactory.Instance.SecurityIcon_16_256;
@@ -189,7 +189,7 @@ namespace HomeAssistantControls
 		/// <returns>Icon (could be 16 index color or 16x16 256 color icon</returns>
 		public static System.Drawing.Icon InternetUpdateIcon_16()
 		{
-			if(EnvironmentLibrary.GetIsWindowsXP())
+			if(EnvironmentLibrary.GetIsWindowsXPOrSibling())
 				return IconFactory.Instance.InternetUpdateIcon_16;
 			else
 				return IconFactory.Instance.InternetUpdateIcon_16_256;

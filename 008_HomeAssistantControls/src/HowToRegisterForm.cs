@@ -46,7 +46,7 @@ namespace HomeAssistantControls
 			m_applicationDescription = applicationDescription;
 
 			// Configure form
-			if (WELBELIX.CommonLibrary.EnvironmentLibrary.GetIsWindowsXP())
+			if (WELBELIX.CommonLibrary.EnvironmentLibrary.GetIsWindowsXPOrSibling())
 			{
 				Icon = WELBELIX.CommonLibrary.Icons.IconFactory.Instance.SecurityIcon_16;
 			}

@@ -9,7 +9,7 @@ using WELBELIX.CommonLibrary.Icons;
 using WELBELIX.CommonLibrary.Interfaces;
 using WELBELIX.CommonLibrary.Support.Log;
 using WELBELIX.CommonLibrary.Windows.Forms.Libraries;
-using WELBELIX.CommonLibrary.Libraries;
+using WELBELIX.CommonLibrary;
 
 using WELBELIX.MenuFacade;
 

@@ -41,7 +41,7 @@ namespace HomeAssistantControls
 			this.m_applicationDescription = applicationDescription;
 
 			// Icon
-			if (WELBELIX.CommonLibrary.EnvironmentLibrary.GetIsWindowsXP())
+			if (WELBELIX.CommonLibrary.EnvironmentLibrary.GetIsWindowsXPOrSibling())
 			{
 				this.Icon = WELBELIX.CommonLibrary.Icons.IconFactory.Instance.SecurityIcon_16;
 			}

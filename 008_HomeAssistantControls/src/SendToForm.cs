@@ -1,6 +1,6 @@
 #region NameSpaces
 using System;
-using WELBELIX.CommonLibrary.Libraries;
+using WELBELIX.CommonLibrary;
 using WELBELIX.CommonLibrary.Windows.Forms.Controls;
 using System.Windows.Forms;
 using System.ComponentModel;

@@ -26,7 +26,7 @@ namespace HomeAssistantControls
 			taskEditorControl.BindTo(taskObject);
             // On Windows XP the plain 16-pixel edit icon is used; every other system gets the
             // EditIcon_16_256 variant.
-            if (WELBELIX.CommonLibrary.EnvironmentLibrary.GetIsWindowsXP())
+            if (WELBELIX.CommonLibrary.EnvironmentLibrary.GetIsWindowsXPOrSibling())
             {
                 this.Icon = WELBELIX.CommonLibrary.Icons.IconFactory.Instance.EditIcon_16;
             }

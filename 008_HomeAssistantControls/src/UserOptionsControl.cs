@@ -2303,7 +2303,7 @@ namespace HomeAssistantControls
 		{
 			// On systems other than XP, the ControlLightLight tab background from the designer is
 			// replaced with the standard control colour.
-			if (!EnvironmentLibrary.GetIsWindowsXP())
+			if (!EnvironmentLibrary.GetIsWindowsXPOrSibling())
 			{
 				tabPageGeneral.BackColor = SystemColors.Control;
 				tabPageStartup.BackColor = SystemColors.Control;

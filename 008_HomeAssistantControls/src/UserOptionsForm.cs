@@ -72,7 +72,7 @@ namespace HomeAssistantControls
             m_colorScheme = ((HomeAssistantLibrary.IUserInterfaceOptions)this.UserOptions).ColorScheme;
             m_applicationAppearance = ((HomeAssistantLibrary.IUserInterfaceOptions)this.UserOptions).ApplicationAppearance;
 
-            if ( WELBELIX.CommonLibrary.EnvironmentLibrary.GetIsWindowsXP() == true)
+            if ( WELBELIX.CommonLibrary.EnvironmentLibrary.GetIsWindowsXPOrSibling() == true)
             {
                 this.Icon = WELBELIX.CommonLibrary.Icons.IconFactory.Instance.GeneralOptionsIcon_16;
             }

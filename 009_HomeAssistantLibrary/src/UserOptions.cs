@@ -1149,7 +1149,7 @@ namespace HomeAssistantLibrary
 				// On Windows XP a notify sound under I386 on the system drive is preferred if it
 				// exists. Otherwise, and on all other systems, the Media folder under the Windows
 				// directory is used. The path is returned even when that file does not exist.
-				if(EnvironmentLibrary.GetIsWindowsXP())
+				if(EnvironmentLibrary.GetIsWindowsXPOrSibling())
 				{
 					win2KAsteriskSound = Path.Combine(FileLibrary.GetSystemDrive(), "I386\\NOTIFY.WAV");
 					if(File.Exists(win2KAsteriskSound))

@@ -1,7 +1,7 @@
 using System;
 using System.Security.Principal;
 
-namespace WELBELIX.CommonLibrary.Libraries
+namespace WELBELIX.CommonLibrary
 {
     /// <summary>
     /// Environment Library

@@ -6,7 +6,7 @@ using System.Reflection;
 
 using WELBELIX.CommonLibrary.Support;
 
-namespace WELBELIX.CommonLibrary.Libraries
+namespace WELBELIX.CommonLibrary
 {
     /// <summary>
     /// File library

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-namespace WELBELIX.CommonLibrary.Libraries
+namespace WELBELIX.CommonLibrary
 {
     /// <summary>
     /// Internet library
@@ -150,7 +150,7 @@ namespace WELBELIX.CommonLibrary.Libraries
                 newVersion = ReadTextFromFileFromWeb(productURL, versionFileName);
                 newVersionInfo = ReadTextFromFileFromWeb(productURL, updateInfoFileName);
 
-                if (RegistrationLibrary2.IsNewerVersion(newVersion, currentVersion))
+                if (RegistrationLibrary.IsNewerVersion(newVersion, currentVersion))
                 {
                     newVersionExists = true;
                 }

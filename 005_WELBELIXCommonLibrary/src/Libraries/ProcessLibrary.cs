@@ -17,24 +17,6 @@ namespace WELBELIX.CommonLibrary.Libraries
         #region Public methods
 
 		/// <summary>
-		/// Returns a list of strings that contain a file name and version number for each loaded module. NOTE: must be called in the correct assembly.
-		/// </summary>
-        public static List< string > GetLoadedModules()
-        {
-            List< string > versionInfo = new List< string >();
-
-            ProcessModuleCollection modules = Process.GetCurrentProcess().Modules;
-            foreach ( ProcessModule module in modules )
-            {
-                FileVersionInfo fileVersionInfo = module.FileVersionInfo;
-
-                versionInfo.Add ( fileVersionInfo.FileName + " (" + fileVersionInfo.FileVersion + ")" );
-            }
-
-            return versionInfo;
-        }
-
-		/// <summary>
 		/// Returns the fully qualified path and name of the executable that is running. Virtually guarantees a valid string is returned (i.e. may return empty string if by some strange chance this operation fails).
 		/// </summary>
 		public static string GetFullExePathAndName()

@@ -170,32 +170,6 @@ namespace WELBELIX.CommonLibrary.Libraries
 
         #region Public utility functions
 
-        public static bool IsNewerVersion ( string latestVersion, string currentVersion )
-        {
-            List <string> versionComps = StringLibrary.GetTokens ( currentVersion, '.' );
-            int major1 = int.Parse(versionComps[0]);
-            int minor1 = int.Parse(versionComps[1]);
-            int rev1 = int.Parse(versionComps[2]);
-            int build1 = int.Parse(versionComps[3]);
-
-            List< string > versionToken = StringLibrary.GetTokens ( latestVersion, '.' );
-            int major = int.Parse(versionToken[0]);
-            int minor = int.Parse(versionToken[1]);
-            int rev = int.Parse(versionToken[2]);
-            int build = int.Parse(versionToken[3]);
-
-			if ( major > major1 )
-				return true;
-			if ( major == major1 && minor > minor1 )
-				return true;
-			if ( major == major1 && minor == minor1 && rev > rev1 )
-				return true;
-			if ( major == major1 && minor == minor1 && rev == rev1 && build > build1 )
-				return true;
-
-			return false;
-        }
-
         public static bool IsSameCoreRelease ( string thisVersion, string thatVersion )
         {
             List< string > versionInfo = StringLibrary.GetTokens ( thatVersion, '.' );

@@ -1,7 +1,7 @@
 using System;
 using Microsoft.Win32;
 
-namespace WELBELIX.CommonLibrary.Libraries
+namespace WELBELIX.CommonLibrary
 {
 	/// <summary>
 	/// Provides utility functions to work with Registry.

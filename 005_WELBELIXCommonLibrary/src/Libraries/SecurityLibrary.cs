@@ -7,7 +7,7 @@ using System.Security.Policy;
 using System.IO;
 using System.Security.Principal;
 
-namespace WELBELIX.CommonLibrary.Libraries
+namespace WELBELIX.CommonLibrary
 {
 	/// <summary>
 	/// Provides utility functions to handle passwords used by applications.

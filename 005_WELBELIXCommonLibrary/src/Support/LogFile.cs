@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Globalization;
 
-using WELBELIX.CommonLibrary.Libraries;
+using WELBELIX.CommonLibrary;
 using System.Diagnostics;
 
 namespace WELBELIX.CommonLibrary.Support {

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using WELBELIX.CommonLibrary.Libraries;
+using WELBELIX.CommonLibrary;
 
 namespace WELBELIX.CommonLibrary.Windows.Forms.Controls
 {

@@ -1,6 +1,5 @@
 #region Using directives
 
-using WELBELIX.CommonLibrary.Libraries.Exceptions;
 using System.Windows.Forms;
 
 #endregion

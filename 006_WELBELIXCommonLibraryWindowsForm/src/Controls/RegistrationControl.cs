@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Reflection;
 using WELBELIX.CommonLibrary.Windows.Forms.Libraries;
-using WELBELIX.CommonLibrary.Libraries;
+using WELBELIX.CommonLibrary;
 using WELBELIX.CommonLibrary.Interfaces;
 
 namespace WELBELIX.CommonLibrary.Windows.Forms.Controls

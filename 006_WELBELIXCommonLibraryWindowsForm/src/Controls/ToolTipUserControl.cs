@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using WELBELIX.CommonLibrary.Windows.Forms.Forms; // CustomToolTipForm
-using WELBELIX.CommonLibrary.Libraries; // Win32Api
+using WELBELIX.CommonLibrary; // Win32Api
 
 namespace WELBELIX.CommonLibrary.Windows.Forms.Controls
 {

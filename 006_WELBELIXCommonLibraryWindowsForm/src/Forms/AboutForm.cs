@@ -5,7 +5,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using WELBELIX.CommonLibrary.Interfaces;
-using WELBELIX.CommonLibrary.Libraries;
+using WELBELIX.CommonLibrary;
 using WELBELIX.CommonLibrary.Windows.Forms.Libraries;
 
 namespace WELBELIX.CommonLibrary.Windows.Forms.Forms

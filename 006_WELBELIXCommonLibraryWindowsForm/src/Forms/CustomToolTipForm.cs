@@ -1,6 +1,6 @@
 #region Using directives
 
-using WELBELIX.CommonLibrary.Libraries;
+using WELBELIX.CommonLibrary;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

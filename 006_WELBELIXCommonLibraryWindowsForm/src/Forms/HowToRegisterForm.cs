@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Windows.Forms;
 using WELBELIX.CommonLibrary.Icons;
 using WELBELIX.CommonLibrary.Interfaces;
-using WELBELIX.CommonLibrary.Libraries;
+using WELBELIX.CommonLibrary;
 using WELBELIX.CommonLibrary.Support;
 using WELBELIX.CommonLibrary.Windows.Forms.Controls;
 

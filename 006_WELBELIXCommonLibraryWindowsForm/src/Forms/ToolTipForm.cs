@@ -1,7 +1,6 @@
 #region Using directives
 
-using WELBELIX.CommonLibrary.Libraries.Exceptions;
-using WELBELIX.CommonLibrary.Libraries;
+using WELBELIX.CommonLibrary;
 using System;
 using System.Windows.Forms;
 

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 
-using WELBELIX.CommonLibrary.Libraries;
+using WELBELIX.CommonLibrary;
 using WELBELIX.CommonLibrary.Icons;
 
 namespace WELBELIX.CommonLibrary.Windows.Forms.Libraries

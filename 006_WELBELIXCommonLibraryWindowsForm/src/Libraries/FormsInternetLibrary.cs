@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Net;
 using System.Web.Mail;
 
-using WELBELIX.CommonLibrary.Libraries;
+using WELBELIX.CommonLibrary;
 
 using WELBELIX.CommonLibrary.Windows.Forms.Forms;
 
@@ -60,7 +60,7 @@ namespace WELBELIX.CommonLibrary.Windows.Forms.Libraries
 		
 			if (serverVersion!="")
 			{
-				if (RegistrationLibrary2.IsNewerVersion(serverVersion, currentVersion)==true)
+				if (RegistrationLibrary.IsNewerVersion(serverVersion, currentVersion)==true)
 				{
 					string updateDownload = "A newer version of "+applicationName+" is available. Would you like to download it now?";
 					mbResult = MessageBox.Show(updateDownload+"\r\n\r\nYour version: "+currentVersion+". New version: "+serverVersion+".\r\n\r\nUpdate description: "+updateInfo, "Check for updates", 

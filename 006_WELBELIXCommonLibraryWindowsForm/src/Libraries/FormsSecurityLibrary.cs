@@ -3,7 +3,7 @@
 using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using WELBELIX.CommonLibrary.Libraries;
+using WELBELIX.CommonLibrary;
 
 #endregion
 

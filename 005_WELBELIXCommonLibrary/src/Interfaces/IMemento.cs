@@ -1,4 +1,4 @@
-namespace HomeAssistantLibrary
+namespace WELBELIX.CommonLibrary.Interfaces
 {
 	/// <summary>
 	/// Opaque snapshot of an object's state for later restoring.

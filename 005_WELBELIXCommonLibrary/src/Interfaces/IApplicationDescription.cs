@@ -1,4 +1,4 @@
-namespace HomeAssistantLibrary
+namespace WELBELIX.CommonLibrary.Interfaces
 {
     /// <summary>
     /// Fixed facts about the running application used for display, updates and file versioning.

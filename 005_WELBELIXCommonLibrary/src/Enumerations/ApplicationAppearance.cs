@@ -1,4 +1,4 @@
-namespace WELBELIX.MenuFacade
+namespace WELBELIX.CommonLibrary.Enumerations
 {
 	/// <summary>
 	/// Numeric values are explicit; keep them stable when adding members.
@@ -7,6 +7,7 @@ namespace WELBELIX.MenuFacade
 	{
         Standard = 0,
         Office2002 = 1,
-        Office2003 = 2
+        Office2003 = 2,
+        Office2007 = 3
 	}
 }

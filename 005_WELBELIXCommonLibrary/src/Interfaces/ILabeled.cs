@@ -1,4 +1,4 @@
-namespace HomeAssistantLibrary
+namespace WELBELIX.CommonLibrary.Interfaces
 {
 	/// <summary>
 	/// Any object with a user-editable display label.

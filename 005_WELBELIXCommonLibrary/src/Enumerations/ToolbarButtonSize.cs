@@ -1,0 +1,12 @@
+namespace WELBELIX.CommonLibrary.Enumerations
+{
+	/// <summary>
+	/// Sizes of toolbar buttons.
+	/// </summary>
+	public enum ToolbarButtonSize
+	{
+		Small = 0,
+		Medium = 1,
+		Large = 2
+	}
+}
