@@ -57,7 +57,7 @@ namespace WELBELIX.MenuFacade
         /// <summary>
         /// Either one may throw NotSupportedException.
         /// </summary>
-        void SetCustomProperties(object[] properties);
+        void SetCustomProperties(params object[] properties);
         object[] GetCustomProperties();
     }
 }

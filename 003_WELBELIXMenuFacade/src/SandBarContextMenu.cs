@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using TD.SandBar;
+using WELBELIX.CommonLibrary.Enumerations;
 
 namespace WELBELIX.MenuFacade
 {
@@ -333,10 +334,10 @@ namespace WELBELIX.MenuFacade
             System.EventHandler eventHandler,
             bool isChecked)
         {
-            // menuItemParent must be a SandBarMenuItem created by this class. Any other IMenuItem
-            // type makes the cast throw InvalidCastException.
+            // menuItemParent must be a menu item created by this class or by SandBarMainMenu (a
+            // top-level item). Any other IMenuItem type makes the cast throw InvalidCastException.
             IMenuItem menuItem = new SandBarMenuItem(text, eventHandler);
-            ((SandBarMenuItem)menuItemParent).Items.Add((SandBarMenuItem)menuItem);
+            ((MenuItemBase)menuItemParent).Items.Add((SandBarMenuItem)menuItem);
             StartNewGroupIfNeeded(menuItem);
             menuItem.Checked = isChecked;
             return menuItem;
@@ -424,7 +425,7 @@ namespace WELBELIX.MenuFacade
         {
             ITaggedMenuItem menuItem = new TaggedSandBarMenuItem(text, eventHandler, tag);
 
-            ((SandBarMenuItem)menuItemParent).Items.Add((SandBarMenuItem)menuItem);
+            ((MenuItemBase)menuItemParent).Items.Add((SandBarMenuItem)menuItem);
             StartNewGroupIfNeeded(menuItem);
             menuItem.Checked = isChecked;
             return menuItem;

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using TD.SandBar;
+using WELBELIX.CommonLibrary.Enumerations;
 
 namespace WELBELIX.MenuFacade
 {
@@ -85,7 +86,7 @@ namespace WELBELIX.MenuFacade
                 return;
             }
 
-            this.ToolBar = new ToolBar();
+            this.ToolBar = new TD.SandBar.ToolBar();
             this.ImageList = imageList;
             // Location and Size are copied to the toolbar only here. Setting these properties
             // later does not move or resize it.

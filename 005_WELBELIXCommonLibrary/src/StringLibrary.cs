@@ -79,6 +79,16 @@ namespace WELBELIX.CommonLibrary
 			return tokens;
 		}
 
+		/// <summary>
+		/// The first maxLength characters of the text (all of it when shorter); with
+		/// trimTrailingWhiteSpace, white space left at the end of the cut is removed too.
+		/// </summary>
+		public static string TruncateString(string text, int maxLength, bool trimTrailingWhiteSpace)
+		{
+			string result = text.Substring(0, Math.Max(0, Math.Min(maxLength, text.Length)));
+			return trimTrailingWhiteSpace ? result.TrimEnd() : result;
+		}
+
 		public static bool IsWholeNumber(string text) 
 		{
 

@@ -50,6 +50,35 @@ namespace WELBELIX.CommonLibrary
 		[DllImport("user32.dll", SetLastError=true)]
 		public static extern int SetWindowLong(System.IntPtr hWnd, int nIndex, int dwNewLong);
 
+		[DllImport("user32.dll")]
+		public static extern int SendMessage(System.IntPtr hWnd, int msg, int wParam, int lParam);
+
+		[DllImport("user32.dll")]
+		public static extern System.IntPtr SendMessage(HandleRef hWnd, int msg, System.IntPtr wParam, System.IntPtr lParam);
+
+		[DllImport("user32.dll")]
+		public static extern bool PostMessage(System.IntPtr hWnd, int msg, int wParam, int lParam);
+
+		[DllImport("user32.dll")]
+		public static extern bool ClientToScreen(System.IntPtr hWnd, ref POINT point);
+
+		[DllImport("user32.dll")]
+		public static extern bool ScreenToClient(System.IntPtr hWnd, ref POINT point);
+
+		[DllImport("user32.dll")]
+		public static extern bool GetCursorPos(ref POINT point);
+
+		[StructLayout(LayoutKind.Sequential)]
+		public struct POINT
+		{
+			public int X;
+			public int Y;
+		}
+
+		public const int WM_LBUTTONDOWN = 0x0201;
+		public const int MK_LBUTTON = 0x0001;
+		public const int BCM_SETSHIELD = 0x160C;
+
 		struct WindowLong
 		{
 			public const int GWL_WNDPROC = -4;

@@ -565,7 +565,7 @@ namespace HomeAssistant
 
 		public void ShowHelpContents(IntPtr ownerHandle){
 			PlayClickSound();
-            HelpLibrary.ShowHelp(HelpFileName, ownerHandle, HelpLibrary.HelpWindowStyle.Contents, string.Empty);
+            HelpLibrary.ShowHelp(HelpFileName, ownerHandle, HelpLibrary.HelpWindowStyle.TableOfContents, string.Empty);
 		}
 
 

@@ -208,7 +208,7 @@ namespace HomeAssistantControls
             // htmlName "options.htm" is requested as html\options.htm. When ShowHelp reports
             // false, the user sees a warning instead of an exception, and nothing is returned to
             // the caller.
-            if(!HelpLibrary.ShowHelp(helpFileName, handle, HelpLibrary.HelpWindowStyle.Maximized, @"html\" + htmlName))
+            if(!HelpLibrary.ShowHelp(helpFileName, handle, HelpLibrary.HelpWindowStyle.Topic, @"html\" + htmlName))
             {
 				MessageBox.Show("Unable to display help.", applicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }

@@ -35,5 +35,10 @@ namespace WELBELIX.CommonLibrary.Interfaces
         string PurchasePrice { get; }
 
         int EvaluationPeriod { get; }
+
+        /// <summary>
+        /// Name of the rich-text welcome file that lies beside the assemblies.
+        /// </summary>
+        string WelcomeFileNameRichText { get; }
     }
 }

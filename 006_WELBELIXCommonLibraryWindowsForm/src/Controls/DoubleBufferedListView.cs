@@ -25,11 +25,11 @@ namespace WELBELIX.CommonLibrary.Windows.Forms.Controls
                 {
                     // Read-modify-write keeps any extended styles already set. Reading Handle
                     // creates the window handle if it does not exist yet.
-                    LVS_EX ExtendedStyle = (LVS_EX)Win32Api.SendMessage(this.Handle, Win32Api.LVM_GETEXTENDEDLISTVIEWSTYLE, 0, 0);
-                    ExtendedStyle |= (LVS_EX.DOUBLEBUFFER | LVS_EX.BORDERSELECT);
+                    LVS_EX ExtendedStyle = (LVS_EX)Win32Api.SendMessage(this.Handle, (int)LVM.LVM_GETEXTENDEDLISTVIEWSTYLE, 0, 0);
+                    ExtendedStyle |= (LVS_EX.LVS_EX_DOUBLEBUFFER | LVS_EX.LVS_EX_BORDERSELECT);
                     // Any exception from this block is swallowed, so the list view keeps working,
                     // only without double buffering.
-                    Win32Api.SendMessage(this.Handle, Win32Api.LVM_SETEXTENDEDLISTVIEWSTYLE, 0, (int)ExtendedStyle);
+                    Win32Api.SendMessage(this.Handle, (int)LVM.LVM_SETEXTENDEDLISTVIEWSTYLE, 0, (int)ExtendedStyle);
                 }
             }
             catch

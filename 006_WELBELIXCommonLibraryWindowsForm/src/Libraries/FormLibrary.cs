@@ -272,7 +272,7 @@ namespace WELBELIX.CommonLibrary.Windows.Forms.Libraries
 		{
 			// Help pages are looked up under the "html\" folder inside the help file. A false
 			// return from ShowHelp is reported to the user, and nothing is thrown.
-			if (false == HelpLibrary.ShowHelp(helpFileName, handle, HelpLibrary.HelpWindowStyle.NormalWindow, @"html\" + htmlName))
+			if (false == HelpLibrary.ShowHelp(helpFileName, handle, HelpLibrary.HelpWindowStyle.Topic, @"html\" + htmlName))
 			{
 				MessageBox.Show("Unable to display help.", applicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
