@@ -2,6 +2,7 @@ namespace HomeAssistantLibrary
 {
 	using WELBELIX.MenuFacade;
 	using WELBELIX.TaskScheduler;
+	using WELBELIX.CommonLibrary.Enumerations;
 
 	/// <summary>
 	/// Provides methods to translate various enumerations into string form

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Resources;
+using WELBELIX.CommonLibrary.Interfaces;
 
 namespace HomeAssistantLibrary
 {
@@ -75,6 +76,38 @@ namespace HomeAssistantLibrary
 		}
 
         #region Public Instance Methods
+
+		/// <summary>
+		/// Reads the fields in the order Save writes them. The dismissed date is set last, because
+		/// the schedule setters reset it.
+		/// </summary>
+		public override bool Load(BinaryReader binaryReader, int fileVersion)
+		{
+            try
+            {
+                this.Label = binaryReader.ReadString();
+                m_guid = binaryReader.ReadString();
+                m_version = binaryReader.ReadInt32();
+                this.HasBeenSynchronized = binaryReader.ReadBoolean();
+                m_isPublic = binaryReader.ReadBoolean();
+                this.ReferenceDate = new DateTime(binaryReader.ReadInt64());
+                this.NoticePeriod = binaryReader.ReadInt32();
+                this.RecurrenceInterval = (RecurrenceInterval) binaryReader.ReadInt32();
+                long dismissedDateTicks = binaryReader.ReadInt64();
+                this.RuleEveryValue = (RuleEveryValue) binaryReader.ReadInt32();
+                this.RuleDayOfTheWeek = (DayOfWeek) binaryReader.ReadInt32();
+                this.RuleMonthValue = (RuleMonthValue) binaryReader.ReadInt32();
+                m_dismissedDate = new DateTime(dismissedDateTicks);
+
+                MakeDirty(false);
+
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+		}
 
 		/// <summary>
 		/// Field order here is the file format; reading code must follow the same order. Any write

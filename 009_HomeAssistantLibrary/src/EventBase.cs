@@ -1,8 +1,8 @@
 using System;
 using System.Resources;
-using WelbelixTaskScheduler;
-using WelbelixCommonLibrary;
-using WelbelixMenuFacade;
+using WELBELIX.TaskScheduler;
+using WELBELIX.CommonLibrary;
+using WELBELIX.MenuFacade;
 
 namespace HomeAssistantLibrary
 {
@@ -10,7 +10,7 @@ namespace HomeAssistantLibrary
     /// Base for dated reminders. Subclasses supply the previous and next occurrence; the notice,
     /// overdue, dismissed and expiry rules here are all built on those two dates.
     /// </summary>
-    public abstract class EventBase: PersistableObject, IEvent
+    public abstract class EventBase: PersistableObject, IEvent, IEventSchedule, IEventStatus
 	{
 		// Instance variables
         protected bool m_isPublic = false;
@@ -43,7 +43,7 @@ namespace HomeAssistantLibrary
                 if (m_isPublic != value)
                 {
                     // Reset the guid to a new guid as this is a new event.
-                    m_guid = Guid.NewGuid().ToString();
+                    m_guid = System.Guid.NewGuid().ToString();
                     // Reset the version back to 0 as this is a new event.
                     m_version = 0;
                     m_isPublic = value;

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using WELBELIX.CommonLibrary;
 using WELBELIX.TaskScheduler;
 using Microsoft.Win32;
+using WELBELIX.CommonLibrary.Interfaces;
 
 namespace HomeAssistantLibrary
 {
@@ -793,6 +794,7 @@ namespace HomeAssistantLibrary
 		public int FileVersion { get {return 11;}}			
 		public string PurchasePrice { get {return "$15.00 USD";}}
 		public int  EvaluationPeriod { get {return 90;}}
+		public string WelcomeFileNameRichText { get {return "Welcome.rtf";}}
 		#endregion
 
 		#region events changed

@@ -24,7 +24,6 @@ namespace HomeAssistantLibrary {
 				case RecurrenceInterval.Quarterly:				return "Quarterly";
 				case RecurrenceInterval.HalfYearly:				return "Half Yearly";
 				case RecurrenceInterval.Yearly:					return "Yearly";
-				case RecurrenceInterval.Custom:					return "Custom";
 				case RecurrenceInterval.RuleBased:				return "Rule Based";
 				default:										return string.Empty;
 			}
@@ -49,9 +48,9 @@ namespace HomeAssistantLibrary {
 		/// </summary>
 		public static string TaskTimeTriggerToString(WELBELIX.TaskScheduler.TaskTimeTrigger taskTimeTrigger) {
 			switch (taskTimeTrigger) {
-				case WELBELIX.TaskScheduler.TaskTimeTrigger.TASK_TIME_TRIGGER_DAILY:			return "Daily";
-				case WELBELIX.TaskScheduler.TaskTimeTrigger.TASK_TIME_TRIGGER_WEEKLY:		return "Weekly";
-				case WELBELIX.TaskScheduler.TaskTimeTrigger.TASK_TIME_TRIGGER_AT_LOGIN:		return "At log in";
+				case WELBELIX.TaskScheduler.TaskTimeTrigger.Daily:		return "Daily";
+				case WELBELIX.TaskScheduler.TaskTimeTrigger.Weekly:		return "Weekly";
+				case WELBELIX.TaskScheduler.TaskTimeTrigger.AtLogon:		return "At log in";
 				default:																return "Unknown";
 			}
 		}
@@ -154,7 +153,6 @@ namespace HomeAssistantLibrary {
 				case RuleEveryValue.Third:						return "every 3rd";
 				case RuleEveryValue.Fourth:						return "every 4th";
 				case RuleEveryValue.Last:						return "every last";
-				case RuleEveryValue.SpecifiedDay:				return "on the";
 				default:										return string.Empty;
 			}
 		}
@@ -174,8 +172,6 @@ namespace HomeAssistantLibrary {
 				case RuleMonthValue.October:					return "October";
 				case RuleMonthValue.November:					return "November";
 				case RuleMonthValue.December:					return "December";
-				// Custom stands for a selection held in RuleCustomMonths.
-				case RuleMonthValue.Custom:						return "multiple months...";
 				default:										return string.Empty;
 			}
 		}

@@ -311,7 +311,7 @@ namespace HomeAssistantLibrary
 
 			// Read the active filter from the registry.
 			loTemp =
-				WELBELIX.CommonLibrary.Libraries.RegistryLibrary.GetValue(
+				WELBELIX.CommonLibrary.RegistryLibrary.GetValue(
 				Registry.CurrentUser,
 				registrySettingsLocation,
 				"ActiveTaskFilter");
@@ -328,7 +328,7 @@ namespace HomeAssistantLibrary
 
 			// Read the filter category from the registry.
 			loTemp =
-				WELBELIX.CommonLibrary.Libraries.RegistryLibrary.GetValue(
+				WELBELIX.CommonLibrary.RegistryLibrary.GetValue(
 				Registry.CurrentUser,
 				registrySettingsLocation,
 				"TaskFilterCategory");
@@ -357,19 +357,19 @@ namespace HomeAssistantLibrary
 				// "True"/"False" text a bool turns into.
 				loResult.FilterOnCategory =
 					bool.Parse(
-					(WELBELIX.CommonLibrary.Libraries.RegistryLibrary.GetValue(
+					(WELBELIX.CommonLibrary.RegistryLibrary.GetValue(
 					Registry.CurrentUser,
 					registrySettingsLocation,
 					"FilterOnCategory")).ToString());
 				loResult.FilterOnPriority =
 					bool.Parse(
-					(WELBELIX.CommonLibrary.Libraries.RegistryLibrary.GetValue(
+					(WELBELIX.CommonLibrary.RegistryLibrary.GetValue(
 					Registry.CurrentUser,
 					registrySettingsLocation,
 					"FilterOnPriority")).ToString());
 				loResult.FilterOnPercentComplete =
 					bool.Parse(
-					(WELBELIX.CommonLibrary.Libraries.RegistryLibrary.GetValue(
+					(WELBELIX.CommonLibrary.RegistryLibrary.GetValue(
 					Registry.CurrentUser,
 					registrySettingsLocation,
 					"FilterOnPercentComplete")).ToString());
@@ -377,38 +377,38 @@ namespace HomeAssistantLibrary
 				// so they rely on SaveCompositeFilter writing them as ints.
 				loResult.CategoryOperator =
 					(FilterOperator)
-					(WELBELIX.CommonLibrary.Libraries.RegistryLibrary.GetValue(
+					(WELBELIX.CommonLibrary.RegistryLibrary.GetValue(
 					Registry.CurrentUser,
 					registrySettingsLocation,
 					"CategoryOperator"));
 				loResult.PriorityOperator =
 					(FilterOperator)
-					(WELBELIX.CommonLibrary.Libraries.RegistryLibrary.GetValue(
+					(WELBELIX.CommonLibrary.RegistryLibrary.GetValue(
 					Registry.CurrentUser,
 					registrySettingsLocation,
 					"PriorityOperator"));
 				loResult.PercentCompleteOperator =
 					(FilterOperator)
-					(WELBELIX.CommonLibrary.Libraries.RegistryLibrary.GetValue(
+					(WELBELIX.CommonLibrary.RegistryLibrary.GetValue(
 					Registry.CurrentUser,
 					registrySettingsLocation,
 					"PercentCompleteOperator"));
 				// The saved category may be " " because the getter turns empty into a space.
 				loResult.CategoryValue =
 					(string)
-					(WELBELIX.CommonLibrary.Libraries.RegistryLibrary.GetValue(
+					(WELBELIX.CommonLibrary.RegistryLibrary.GetValue(
 					Registry.CurrentUser,
 					registrySettingsLocation,
 					"CategoryValue"));
 				loResult.PriorityValue =
 					(TaskPriority)
-					(WELBELIX.CommonLibrary.Libraries.RegistryLibrary.GetValue(
+					(WELBELIX.CommonLibrary.RegistryLibrary.GetValue(
 					Registry.CurrentUser,
 					registrySettingsLocation,
 					"PriorityValue"));
 				loResult.PercentCompleteValue =
 					(int)
-					(WELBELIX.CommonLibrary.Libraries.RegistryLibrary.GetValue(
+					(WELBELIX.CommonLibrary.RegistryLibrary.GetValue(
 					Registry.CurrentUser,
 					registrySettingsLocation,
 					"PercentCompleteValue"));
@@ -427,14 +427,14 @@ namespace HomeAssistantLibrary
 		public static void SaveSimpleFilter(string registrySettingsLocation, TaskFilter activeFilter, string filterCategory)
 		{
 			// Save the active task filter.
-			WELBELIX.CommonLibrary.Libraries.RegistryLibrary.SetValue(
+			WELBELIX.CommonLibrary.RegistryLibrary.SetValue(
 				Registry.CurrentUser,
 				registrySettingsLocation,
 				"ActiveTaskFilter",
 				(int) activeFilter);
 
 			// Save the task filter category.
-			WELBELIX.CommonLibrary.Libraries.RegistryLibrary.SetValue(
+			WELBELIX.CommonLibrary.RegistryLibrary.SetValue(
 				Registry.CurrentUser,
 				registrySettingsLocation,
 				"TaskFilterCategory",
@@ -446,50 +446,50 @@ namespace HomeAssistantLibrary
 		{
 			// Save whether we want to check for the applicability of each filter or not
 			// and what each filter should use.
-			WELBELIX.CommonLibrary.Libraries.RegistryLibrary.SetValue(
+			WELBELIX.CommonLibrary.RegistryLibrary.SetValue(
 				Registry.CurrentUser,
 				registrySettingsLocation,
 				"FilterOnCategory",
 				filterSettings.FilterOnCategory);
 			// Each value goes under its own name. LoadCompositeFilter must read the same names.
-			WELBELIX.CommonLibrary.Libraries.RegistryLibrary.SetValue(
+			WELBELIX.CommonLibrary.RegistryLibrary.SetValue(
 				Registry.CurrentUser,
 				registrySettingsLocation,
 				"FilterOnPriority",
 				filterSettings.FilterOnPriority);
-			WELBELIX.CommonLibrary.Libraries.RegistryLibrary.SetValue(
+			WELBELIX.CommonLibrary.RegistryLibrary.SetValue(
 				Registry.CurrentUser,
 				registrySettingsLocation,
 				"FilterOnPercentComplete",
 				filterSettings.FilterOnPercentComplete);
 			// Enums are written as ints so the loader can unbox them with a cast.
-			WELBELIX.CommonLibrary.Libraries.RegistryLibrary.SetValue(
+			WELBELIX.CommonLibrary.RegistryLibrary.SetValue(
 				Registry.CurrentUser,
 				registrySettingsLocation,
 				"CategoryOperator",
 				(int) filterSettings.CategoryOperator);
-			WELBELIX.CommonLibrary.Libraries.RegistryLibrary.SetValue(
+			WELBELIX.CommonLibrary.RegistryLibrary.SetValue(
 				Registry.CurrentUser,
 				registrySettingsLocation,
 				"PriorityOperator",
 				(int) filterSettings.PriorityOperator);
-			WELBELIX.CommonLibrary.Libraries.RegistryLibrary.SetValue(
+			WELBELIX.CommonLibrary.RegistryLibrary.SetValue(
 				Registry.CurrentUser,
 				registrySettingsLocation,
 				"PercentCompleteOperator",
 				(int) filterSettings.PercentCompleteOperator);
 			// Saving through the getter turns an empty category into " ".
-			WELBELIX.CommonLibrary.Libraries.RegistryLibrary.SetValue(
+			WELBELIX.CommonLibrary.RegistryLibrary.SetValue(
 				Registry.CurrentUser,
 				registrySettingsLocation,
 				"CategoryValue",
 				filterSettings.CategoryValue);
-			WELBELIX.CommonLibrary.Libraries.RegistryLibrary.SetValue(
+			WELBELIX.CommonLibrary.RegistryLibrary.SetValue(
 				Registry.CurrentUser,
 				registrySettingsLocation,
 				"PriorityValue",
 				(int) filterSettings.PriorityValue);
-			WELBELIX.CommonLibrary.Libraries.RegistryLibrary.SetValue(
+			WELBELIX.CommonLibrary.RegistryLibrary.SetValue(
 				Registry.CurrentUser,
 				registrySettingsLocation,
 				"PercentCompleteValue",
@@ -639,7 +639,7 @@ namespace HomeAssistantLibrary
 				// later calls.
 				return (new PrintType[]
 				{
-					PrintType.Displayed,
+					PrintType.Events,
 					PrintType.Tasks
 				});
 			}
@@ -732,7 +732,7 @@ namespace HomeAssistantLibrary
 			{
 				return (new EventGroupingMethod[]
 				{
-					EventGroupingMethod.ByCreationDate,
+					EventGroupingMethod.ByCategory,
 					EventGroupingMethod.ByDueDate
 				});
 			}
@@ -745,7 +745,7 @@ namespace HomeAssistantLibrary
 			{
 				return (new TaskGroupingMethod[]
 				{
-					TaskGroupingMethod.ByCreationDate,
+					TaskGroupingMethod.ByCategory,
 					TaskGroupingMethod.ByPriority,
 					TaskGroupingMethod.ByTaskView
 				});
@@ -760,7 +760,7 @@ namespace HomeAssistantLibrary
 				return (new EmailSendFrequency[]
 				{
 					EmailSendFrequency.OnlyOnTheActualDay,
-					EmailSendFrequency.EveryDayUntilTheActualDay,
+					EmailSendFrequency.EveryDayOfNoticePeriod,
 					EmailSendFrequency.EveryDayOfNoticePeriod,
 					EmailSendFrequency.UntilDismissedOrDeleted
 				});
@@ -799,7 +799,6 @@ namespace HomeAssistantLibrary
 					RecurrenceInterval.Quarterly,
 					RecurrenceInterval.HalfYearly,
 					RecurrenceInterval.Yearly,
-					RecurrenceInterval.Custom,
 					RecurrenceInterval.RuleBased
 				});
 			}
@@ -828,8 +827,9 @@ namespace HomeAssistantLibrary
 			{
 				return (new TaskTimeTrigger[]
 				{
-					TaskTimeTrigger.Day,
-					TaskTimeTrigger.Hour
+					TaskTimeTrigger.Daily,
+					TaskTimeTrigger.Weekly,
+					TaskTimeTrigger.AtLogon
 				});
 			}
 		}
@@ -865,8 +865,7 @@ namespace HomeAssistantLibrary
 					RuleEveryValue.Second,
 					RuleEveryValue.Third,
 					RuleEveryValue.Fourth,
-					RuleEveryValue.Last,
-					RuleEveryValue.SpecifiedDay
+					RuleEveryValue.Last
 				});
 			}
 		}
@@ -891,8 +890,7 @@ namespace HomeAssistantLibrary
 					RuleMonthValue.September,
 					RuleMonthValue.October,
 					RuleMonthValue.November,
-					RuleMonthValue.December,
-					RuleMonthValue.Custom
+					RuleMonthValue.December
 				});
 			}
 		}

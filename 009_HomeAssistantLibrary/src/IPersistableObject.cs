@@ -1,4 +1,5 @@
 using System.IO;
+using WELBELIX.CommonLibrary.Interfaces;
 
 namespace HomeAssistantLibrary
 {

@@ -1,4 +1,5 @@
 using System.Collections;
+using WELBELIX.CommonLibrary.Interfaces;
 
 namespace HomeAssistantLibrary
 {

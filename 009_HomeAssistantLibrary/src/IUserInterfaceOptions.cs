@@ -1,5 +1,6 @@
 using System;
 using WELBELIX.MenuFacade;
+using WELBELIX.CommonLibrary.Enumerations;
 
 namespace HomeAssistantLibrary
 {

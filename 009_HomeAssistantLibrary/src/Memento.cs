@@ -1,3 +1,5 @@
+using WELBELIX.CommonLibrary.Interfaces;
+
 namespace HomeAssistantLibrary
 {
 	/// <summary>

@@ -3,6 +3,7 @@ namespace HomeAssistantLibrary
 	using System;
 	using System.IO;
 	using System.Collections;
+	using WELBELIX.CommonLibrary.Interfaces;
 
 	/// <summary>
 	/// The base class for persistable objects

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Collections;
 using WELBELIX.CommonLibrary;
+using WELBELIX.CommonLibrary.Interfaces;
 
 namespace HomeAssistantLibrary
 {

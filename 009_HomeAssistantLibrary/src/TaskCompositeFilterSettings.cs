@@ -159,7 +159,7 @@ namespace HomeAssistantLibrary
 					// Going through the property rather than the field means an empty value is
 					// tokenized as " ".
 					this.m_categoryValueTokens =
-						WELBELIX.CommonLibrary.Libraries.StringLibrary.GetTokens(
+						WELBELIX.CommonLibrary.StringLibrary.GetTokens(
 							this.CategoryValue, ';');
 
 					// Now decapitalize everything.

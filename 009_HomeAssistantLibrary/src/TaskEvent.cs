@@ -1,5 +1,5 @@
 using System;
-using WELBELIX.TaskSchedulerLibrary;
+using WELBELIX.TaskScheduler;
 using WELBELIX.CommonLibrary;
 using System.IO;
 

@@ -1,6 +1,6 @@
 using System;
 using WELBELIX.CommonLibrary;
-using WELBELIX.TaskSchedulerLibrary;
+using WELBELIX.TaskScheduler;
 
 namespace HomeAssistantLibrary
 {

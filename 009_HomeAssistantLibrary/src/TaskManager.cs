@@ -6,17 +6,6 @@ using WELBELIX.CommonLibrary;
 namespace HomeAssistantLibrary
 {
 	/// <summary>
-	/// Summary description for ITaskManager.
-	/// </summary>
-	public interface ITaskManager : ISynchronizableManager, IImportExport, ITaskCollection, ILabeled
-	{
-		/// <summary>
-		/// Get a pointer to the owning application.
-		/// </summary>
-		IHomeAssistantApplication Owner {get;}
-	}
-
-	/// <summary>
 	/// TaskManager
 	/// </summary>
 	public class TaskManager : ITaskManager

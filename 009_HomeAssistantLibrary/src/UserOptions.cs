@@ -6,8 +6,9 @@ using Microsoft.Win32;
 using System.Security.Cryptography;
 using WELBELIX.CommonLibrary;
 using WELBELIX.MenuFacade;
-using WELBELIX.MenuFacade.Interfaces;
+using WELBELIX.CommonLibrary.Interfaces;
 using WELBELIX.TaskScheduler;
+using WELBELIX.CommonLibrary.Enumerations;
 
 namespace HomeAssistantLibrary
 {
@@ -1284,8 +1285,8 @@ namespace HomeAssistantLibrary
 		private bool				m_runTaskManagerIndependently		= true;
 		private bool				m_startTaskManager					= false;
 		private bool				m_warnAboutNetworkProblems			= true;
-		private ApplicationAppearance m_applicationAppearance			= ApplicationAppearance.Professional;
-		private ColorScheme			m_colorScheme						= ColorScheme.BlueGreen;
+		private ApplicationAppearance m_applicationAppearance			= ApplicationAppearance.Office2003;
+		private ColorScheme			m_colorScheme						= ColorScheme.Blue;
 		private WeekDays			m_weekDays							= null;
 		private bool				m_useReminderSchedule				= false;
 		/// <summary>

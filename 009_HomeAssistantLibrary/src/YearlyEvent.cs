@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Collections;
+using WELBELIX.CommonLibrary.Interfaces;
 
 namespace HomeAssistantLibrary
 {
@@ -89,6 +90,34 @@ namespace HomeAssistantLibrary
 			return returnString;
 		}
 		
+		/// <summary>
+		/// Reads the fields in the order Save writes them; the dismissed date is set last, because
+		/// the reference date setter resets it.
+		/// </summary>
+		public override bool Load(BinaryReader binaryReader, int fileVersion)
+		{
+			try
+			{
+				Label			= binaryReader.ReadString();
+				m_guid			= binaryReader.ReadString();
+				m_version		= binaryReader.ReadInt32();
+				HasBeenSynchronized	= binaryReader.ReadBoolean();
+				m_isPublic		= binaryReader.ReadBoolean();
+				ReferenceDate	= new DateTime(binaryReader.ReadInt64());
+				NoticePeriod	= binaryReader.ReadInt32();
+				m_dismissedDate	= new DateTime(binaryReader.ReadInt64());
+
+				MakeDirty(false);
+
+				return true;
+			}
+
+			catch
+			{
+				return false;
+			}
+		}
+
 		public override bool Save(BinaryWriter binaryWriter)
 		{
 			bool result;

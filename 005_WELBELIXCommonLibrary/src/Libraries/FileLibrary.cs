@@ -89,7 +89,7 @@ namespace WELBELIX.CommonLibrary
             string systemPath = Environment.GetFolderPath(Environment.SpecialFolder.System);
             // The first three characters of the system folder give the drive root, for example
             // C:\Windows\system32 becomes C:\.
-            return systemPath.Substring(0,3);
+            return systemPath.Substring(0, Math.Min(3, systemPath.Length));
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace WELBELIX.CommonLibrary
             // This drops the last folder of the system directory, so C:\WINDOWS\system32 becomes
             // C:\WINDOWS.
             int position = systemDirectory.LastIndexOf("\\");
-            string windowsDirectory = systemDirectory.Substring(0, position);
+            string windowsDirectory = systemDirectory.Substring(0, Math.Max(0, position));
 
             return windowsDirectory;
         }
@@ -114,7 +114,7 @@ namespace WELBELIX.CommonLibrary
             string fullyQualifiedLocation = executingAssembly.Location;
             // This keeps everything before the last backslash of the assembly path, without a
             // trailing separator.
-            return fullyQualifiedLocation.Substring(0, fullyQualifiedLocation.LastIndexOf("\\"));
+            return Path.GetDirectoryName(fullyQualifiedLocation);
         }
 
 
