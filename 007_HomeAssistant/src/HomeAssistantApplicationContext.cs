@@ -65,7 +65,7 @@ namespace HomeAssistant
                 SaveCloseResult result = ApplicationModel.SaveEvents(true);
                 // The user chose not to close. The handler is re-attached because it was detached
                 // above, so the next close attempt is handled again, and the form stays open.
-                if (result == SaveCloseResult.CloseApplicationNoSave)
+                if (result == SaveCloseResult.CloseCanceled)
                 {
                     TaskManagerForm.Closing += new CancelEventHandler(TaskManagerForm_Closing);
                     e.Cancel = true;

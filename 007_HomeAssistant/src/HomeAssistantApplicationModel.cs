@@ -9,6 +9,9 @@ using Microsoft.Win32;
 using HomeAssistantLibrary;
 using HomeAssistantControls;
 using WELBELIX.CommonLibrary;
+using WELBELIX.CommonLibrary.Interfaces;
+using WELBELIX.CommonLibrary.Windows.Forms.Libraries;
+using WELBELIX.CommonLibrary.Windows.Forms.Forms;
 
 namespace HomeAssistant
 {
@@ -107,6 +110,8 @@ namespace HomeAssistant
 		/// before ExitApplication is called.
 		/// </summary>
 		public HomeAssistantApplicationModel(bool isDeveloperMode, bool isCheck, bool isStartUp, bool isStartApplication, bool isReadOnlyMode) {
+			// The log is initialized before anything else, beside the user's data.
+			WELBELIX.CommonLibrary.Support.Log.Current.InitializeLog(Path.Combine(FileLibrary.GetLocalUserPath("WELBELIX", "WinReminders 2005"), "WinReminders.log"));
 			IsStartUp					= isStartUp;
 			m_isReadOnlyMode			= isReadOnlyMode;
 			// A check-only run is passed on as check mode. Adding "/start" turns it into a normal
@@ -310,7 +315,7 @@ namespace HomeAssistant
 			if (HomeAssistantApplication.IsDirty){
 				DialogResult	result		= MessageBox.Show("Do you wish to discard the changes you made?", ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				if (result == DialogResult.No){
-					return LoadResult.None;
+					return LoadResult.LoadAborted;
 				}
 			}
 			return HomeAssistantApplication.LoadEvents();
@@ -333,7 +338,7 @@ namespace HomeAssistant
 
 
 		/// <summary>
-		/// "No" discards the changes and returns Cancel, while "Cancel" returns None so the caller
+		/// "No" discards the changes and returns SaveSkipped, while "Cancel" returns CloseCanceled so the caller
 		/// can abort. Without a prompt a dirty task list is saved directly.
 		/// </summary>
 		public SaveCloseResult SaveTasks(bool promptIfDirty){
@@ -341,14 +346,14 @@ namespace HomeAssistant
 				if (promptIfDirty){
 					DialogResult		result		= MessageBox.Show("Do you wish to save the changes to your tasks?", ApplicationName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 					if (result == DialogResult.No){
-						return SaveCloseResult.Cancel;
+						return SaveCloseResult.SaveSkipped;
 					} else if (result == DialogResult.Cancel) {
-						return SaveCloseResult.None;
+						return SaveCloseResult.CloseCanceled;
 					}
 				}
 				return HomeAssistantApplication.SaveTasks();
 			}
-			return SaveCloseResult.NotNeeded;
+			return SaveCloseResult.NoSaveRequired;
 		}
 
 
@@ -374,13 +379,13 @@ namespace HomeAssistant
 			if (openFileDialog1.ShowDialog(owner) == DialogResult.OK){
 				LoadResult			result			= HomeAssistantApplication.ImportEvents(openFileDialog1.FileName);
 				switch (result){
-					case LoadResult.FileError:
+					case LoadResult.Failed:
 						MessageBox.Show("Failed to import events. Make sure the specified file is a WinReminders events file.", ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						break;
-					case LoadResult.NewerFileVersion:
+					case LoadResult.NewerVersion:
 						MessageBox.Show("The specified file is from a newer version of WinReminders. Cannot import this file.", ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						break;
-					case LoadResult.Success:
+					case LoadResult.Succeeded:
 						MessageBox.Show("Imported events successfully.", ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						break;
 				}
@@ -416,13 +421,13 @@ namespace HomeAssistant
 			if (openFileDialog1.ShowDialog(owner) == DialogResult.OK){
 				LoadResult			result			= HomeAssistantApplication.ImportTasks(openFileDialog1.FileName);
 				switch (result){
-					case LoadResult.FileError:
+					case LoadResult.Failed:
 						MessageBox.Show("Failed to import tasks. Make sure the specified file is a WinReminders tasks file.", ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						break;
-					case LoadResult.NewerFileVersion:
+					case LoadResult.NewerVersion:
 						MessageBox.Show("The specified file is from a newer version of WinReminders. Cannot import this file.", ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						break;
-					case LoadResult.Success:
+					case LoadResult.Succeeded:
 						// Without the independent task manager, the tasks are saved together with
 						// the events later on.
 						if (TaskManagerWasStartedIndependently) {
@@ -496,7 +501,7 @@ namespace HomeAssistant
 
 		public void CheckForNewVersionManual(Form ownerForm){
 			PlayClickSound();
-			InternetLibrary.CheckForNewVersion(ProductWebSite, ApplicationDescription.LatestVersionFile, ApplicationDescription.UpdateInfoFile, HomeAssistantApplication.ApplicationBuild, ApplicationName, ApplicationDescription.DownloadURL, ownerForm);
+			FormsInternetLibrary.CheckForNewVersion(ProductWebSite, ApplicationDescription.LatestVersionFile, ApplicationDescription.UpdateInfoFile, HomeAssistantApplication.ApplicationBuild, ApplicationName, ApplicationDescription.DownloadURL, ownerForm);
 		}
 
 
@@ -783,7 +788,7 @@ namespace HomeAssistant
 
 
 		/// <summary>
-		/// When closing, "No" returns Cancel and "Cancel" returns None. When not closing, dirty
+		/// When closing, "No" returns SaveSkipped and "Cancel" returns CloseCanceled. When not closing, dirty
 		/// events are saved without asking.
 		/// </summary>
 		private SaveCloseResult SaveEventsOnly(bool closing){
@@ -791,9 +796,9 @@ namespace HomeAssistant
 				if (closing){
 					DialogResult		result		= MessageBox.Show("Do you wish to save the changes to your events?", ApplicationName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 					if (result == DialogResult.No){
-						return SaveCloseResult.Cancel;
+						return SaveCloseResult.SaveSkipped;
 					} else if (result == DialogResult.Cancel) {
-						return SaveCloseResult.None;
+						return SaveCloseResult.CloseCanceled;
 					}
 					return HomeAssistantApplication.SaveEvents();
 				}
@@ -801,7 +806,7 @@ namespace HomeAssistant
 			if (HomeAssistantApplication.IsDirty){
 				return HomeAssistantApplication.SaveEvents();
 			}
-			return SaveCloseResult.NotNeeded;
+			return SaveCloseResult.NoSaveRequired;
 		}
 
 
@@ -814,9 +819,9 @@ namespace HomeAssistant
 				if (closing){
 					DialogResult		result		= MessageBox.Show("Do you wish to save your changes?", ApplicationName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 					if (result == DialogResult.No){
-						return SaveCloseResult.Cancel;
+						return SaveCloseResult.SaveSkipped;
 					} else if (result == DialogResult.Cancel) {
-						return SaveCloseResult.None;
+						return SaveCloseResult.CloseCanceled;
 					}
 					// Results other than Failed from the task save are dropped, and the events
 					// result is returned.
@@ -834,7 +839,7 @@ namespace HomeAssistant
 				}
 				return HomeAssistantApplication.SaveEvents();
 			}
-			return SaveCloseResult.NotNeeded;
+			return SaveCloseResult.NoSaveRequired;
 		}
 	}
 }

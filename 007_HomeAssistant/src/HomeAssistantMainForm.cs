@@ -10,7 +10,7 @@ using WELBELIX.MenuFacade;
 
 using HomeAssistantLibrary;
 using HomeAssistantControls;
-using HomeAssistantApplication;
+using ApplicationAppearance = WELBELIX.CommonLibrary.Enumerations.ApplicationAppearance;
 
 namespace HomeAssistant
 {
@@ -267,7 +267,7 @@ namespace HomeAssistant
 			// Passing true lets the save step offer a cancel. If the user cancels, closing stops
 			// and no message is shown and no column widths are saved.
 			SaveCloseResult result = ApplicationModel.SaveEvents(true);
-			if (result == SaveCloseResult.UserCancelledClose)
+			if (result == SaveCloseResult.CloseCanceled)
 			{
                 e.Cancel = true;
 			}
@@ -626,16 +626,16 @@ namespace HomeAssistant
 			// mainMenu null, and the call after the switch would then fail.
 			switch (userOptions.ApplicationAppearance)
 			{
-				case ApplicationAppearance.WindowsApplication :
+				case ApplicationAppearance.Standard :
 					mainMenu = new WindowsFormsMainMenu();
 					break;
 
-				case ApplicationAppearance.OfficeApplication :
+				case ApplicationAppearance.Office2002 :
 					mainMenu = new SandBarMainMenu();
 					mainMenu.SetCustomProperties(userOptions.ApplicationAppearance, userOptions.ColorScheme);
 					break;
 
-				case ApplicationAppearance.OfficeApplicationWithColor :
+				case ApplicationAppearance.Office2003 :
 					mainMenu = new SandBarMainMenu();
 					mainMenu.SetCustomProperties(userOptions.ApplicationAppearance, userOptions.ColorScheme);
 
@@ -769,16 +769,16 @@ namespace HomeAssistant
 			// Same appearance switch as the menu. An unlisted value leaves mainToolBar null.
 			switch (userOptions.ApplicationAppearance)
 			{
-				case ApplicationAppearance.WindowsApplication:
+				case ApplicationAppearance.Standard:
 					mainToolBar = new WindowsFormsToolBar();
 					break;
 
-				case ApplicationAppearance.OfficeApplication :
+				case ApplicationAppearance.Office2002 :
 					mainToolBar = new SandBarToolBar();
 					mainToolBar.SetCustomProperties(userOptions.ApplicationAppearance, userOptions.ColorScheme);
 					break;
 
-				case ApplicationAppearance.OfficeApplicationWithColor :
+				case ApplicationAppearance.Office2003 :
 					mainToolBar = new SandBarToolBar();
 					mainToolBar.SetCustomProperties(userOptions.ApplicationAppearance, userOptions.ColorScheme);
 

@@ -3,6 +3,7 @@ using System;
 using HomeAssistantLibrary;
 using HomeAssistantControls;
 using WELBELIX.MenuFacade;
+using ApplicationAppearance = WELBELIX.CommonLibrary.Enumerations.ApplicationAppearance;
 
 namespace HomeAssistant
 {
@@ -488,16 +489,16 @@ namespace HomeAssistant
         {
             switch (UserInterfaceOptions.ApplicationAppearance)
             {
-                case ApplicationAppearance.WindowsStandard:
+                case ApplicationAppearance.Standard:
                     this.contextMenu = new WindowsFormsContextMenu();
                     break;
 
-                case ApplicationAppearance.MicrosoftOffice2003:
+                case ApplicationAppearance.Office2002:
                     this.contextMenu = new SandBarContextMenu();
                     this.contextMenu.SetCustomProperties(UserInterfaceOptions.ApplicationAppearance, UserInterfaceOptions.ColorScheme);
                     break;
 
-                case ApplicationAppearance.MicrosoftOffice2003Continuous:
+                case ApplicationAppearance.Office2003:
                     this.contextMenu = new SandBarContextMenu();
                     this.contextMenu.SetCustomProperties(UserInterfaceOptions.ApplicationAppearance, UserInterfaceOptions.ColorScheme);
                     // In the continuous appearance, the first element of the custom properties is
@@ -519,16 +520,16 @@ namespace HomeAssistant
         {
             switch (UserInterfaceOptions.ApplicationAppearance)
             {
-                case ApplicationAppearance.WindowsStandard:
+                case ApplicationAppearance.Standard:
                     this.toolBarActions = new WindowsFormsToolBar();
                     break;
 
-                case ApplicationAppearance.MicrosoftOffice2003:
+                case ApplicationAppearance.Office2002:
                     this.toolBarActions = new SandBarToolBar();
                     this.toolBarActions.SetCustomProperties(UserInterfaceOptions.ApplicationAppearance, UserInterfaceOptions.ColorScheme);
                     break;
 
-                case ApplicationAppearance.MicrosoftOffice2003Continuous:
+                case ApplicationAppearance.Office2003:
                     this.toolBarActions = new SandBarToolBar();
                     this.toolBarActions.SetCustomProperties(UserInterfaceOptions.ApplicationAppearance, UserInterfaceOptions.ColorScheme);
                     // This is the same parent-colour rule as in InitializeContextMenu. Parent must
@@ -763,60 +764,60 @@ namespace HomeAssistant
             menuItem = contextMenu.AddNewMenuItem("Filter");
                 // Quick Filter is checked whenever a simple filter other than None is active.
                 // Composite and None leave it unchecked.
-                menuItemSub = contextMenu.AddNewMenuItem(menuItem, "Quick Filter", null, ActiveFilter != HomeAssistantControls.TaskFilter.Composite && ActiveFilter != HomeAssistantControls.TaskFilter.None);
+                menuItemSub = contextMenu.AddNewMenuItem(menuItem, "Quick Filter", null, ActiveFilter != HomeAssistantLibrary.TaskFilter.Composite && ActiveFilter != HomeAssistantLibrary.TaskFilter.None);
                     /// Category
-                    IMenuItem menuItemSubSub = contextMenu.AddNewMenuItem(menuItemSub, "Category", null, ActiveFilter == HomeAssistantControls.TaskFilter.FilterByCategory);
+                    IMenuItem menuItemSubSub = contextMenu.AddNewMenuItem(menuItemSub, "Category", null, ActiveFilter == HomeAssistantLibrary.TaskFilter.Category);
                         foreach (string categoryName in categories)
                         {
                             contextMenu.AddNewMenuItem(
                                 menuItemSubSub,
                                 categoryName,
                                 new System.EventHandler(this.menuItemFilterCategory_Click),
-                                categoryName == FilterCategory && ActiveFilter == HomeAssistantControls.TaskFilter.FilterByCategory);
+                                categoryName == FilterCategory && ActiveFilter == HomeAssistantLibrary.TaskFilter.Category);
                         }
                         contextMenu.AddMenuSeperator(menuItemSub);
                     /// Priority
                     menuItemSubSub = contextMenu.AddNewMenuItem(menuItemSub, "Priority", null,
-                            ActiveFilter == HomeAssistantControls.TaskFilter.UberAllesPriority ||
-                            ActiveFilter == HomeAssistantControls.TaskFilter.HighPriority ||
-                            ActiveFilter == HomeAssistantControls.TaskFilter.NormalPriority ||
-                            ActiveFilter == HomeAssistantControls.TaskFilter.LowPriority);
+                            ActiveFilter == HomeAssistantLibrary.TaskFilter.UberAlles ||
+                            ActiveFilter == HomeAssistantLibrary.TaskFilter.High ||
+                            ActiveFilter == HomeAssistantLibrary.TaskFilter.Normal ||
+                            ActiveFilter == HomeAssistantLibrary.TaskFilter.Low);
                         contextMenu.AddNewMenuItem(
                             menuItemSubSub,
                             "Uber Alles",
                             new System.EventHandler(this.menuItemFilterOnUberAllesPriority_Click),
-                            ActiveFilter == HomeAssistantControls.TaskFilter.UberAllesPriority);
+                            ActiveFilter == HomeAssistantLibrary.TaskFilter.UberAlles);
                         contextMenu.AddNewMenuItem(
                             menuItemSubSub,
                             "High",
                             new System.EventHandler(this.menuItemFilterOnHighPriority_Click),
-                            ActiveFilter == HomeAssistantControls.TaskFilter.HighPriority);
+                            ActiveFilter == HomeAssistantLibrary.TaskFilter.High);
                         contextMenu.AddNewMenuItem(
                             menuItemSubSub,
                             "Normal",
                             new System.EventHandler(this.menuItemFilterOnNormalPriority_Click),
-                            ActiveFilter == HomeAssistantControls.TaskFilter.NormalPriority);
+                            ActiveFilter == HomeAssistantLibrary.TaskFilter.Normal);
                         contextMenu.AddNewMenuItem(
                             menuItemSubSub,
                             "Low",
                             new System.EventHandler(this.menuItemFilterOnLowPriority_Click),
-                            ActiveFilter == HomeAssistantControls.TaskFilter.LowPriority);
+                            ActiveFilter == HomeAssistantLibrary.TaskFilter.Low);
                         contextMenu.AddMenuSeperator(menuItemSub);
                     /// % Complete
                     menuItemSubSub = contextMenu.AddNewMenuItem(menuItemSub, "% Complete", null,
-                        ActiveFilter == HomeAssistantControls.TaskFilter.CompletedTasks ||
-                        ActiveFilter == HomeAssistantControls.TaskFilter.IncompleteTasks);
+                        ActiveFilter == HomeAssistantLibrary.TaskFilter.CompletedTasks ||
+                        ActiveFilter == HomeAssistantLibrary.TaskFilter.IncompleteTasks);
                         contextMenu.AddNewMenuItem(
                             menuItemSubSub,
                             "Completed Tasks",
                             new System.EventHandler(this.menuItemFilterOnCompletedTasks_Click),
-                            ActiveFilter == HomeAssistantControls.TaskFilter.CompletedTasks);
+                            ActiveFilter == HomeAssistantLibrary.TaskFilter.CompletedTasks);
                         contextMenu.AddNewMenuItem(
                             menuItemSubSub,
                             "Incomplete Tasks",
                             new System.EventHandler(this.menuItemFilterOnIncompleteTasks_Click),
-                            ActiveFilter == HomeAssistantControls.TaskFilter.IncompleteTasks);
-                menuItemSub = contextMenu.AddNewMenuItem(menuItem, "Composite Filter...", new System.EventHandler(this.menuItemCompositeFilter_Click), ActiveFilter == HomeAssistantControls.TaskFilter.Composite);
+                            ActiveFilter == HomeAssistantLibrary.TaskFilter.IncompleteTasks);
+                menuItemSub = contextMenu.AddNewMenuItem(menuItem, "Composite Filter...", new System.EventHandler(this.menuItemCompositeFilter_Click), ActiveFilter == HomeAssistantLibrary.TaskFilter.Composite);
                 contextMenu.AddMenuSeperator(menuItem);
 
                 IMenuItem menuResetFilter = contextMenu.AddNewMenuItem(menuItem, "Reset", new System.EventHandler(this.menuItemResetFilter_Click));
@@ -967,7 +968,7 @@ namespace HomeAssistant
                         System.Windows.Forms.MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
                     {
                         // Remove the bound reminder for this task.
-                        TaskManager.Owner.GetManager(EventManagerType.TaskReminder).Remove(eventItem);
+                        TaskManager.Owner.GetManager(EventManagerType.Tasks).Remove(eventItem);
                     }
                 }
                 // Remove this task.
@@ -975,7 +976,7 @@ namespace HomeAssistant
             }
 
             // If any reminders were deleted, then refresh events in the main Events form.
-            TaskManager.Owner.NotifyEventsChanged(EventManagerType.TaskReminder);
+            TaskManager.Owner.NotifyEventsChanged(EventManagerType.Tasks);
 
             // Update the list of tasks, in case Event Manager Control only responds to TasksChanged
             // and not EventsChanged (when reminders for tasks are also removed).
@@ -1046,7 +1047,7 @@ namespace HomeAssistant
                 return;
             }
 
-            IEventManager eventManager = TaskManager.Owner.GetManager(EventManagerType.TaskReminder);
+            IEventManager eventManager = TaskManager.Owner.GetManager(EventManagerType.Tasks);
             // The reminder is tied to the task through the task's Guid.
             TaskEvent eventTemp = new TaskEvent(eventManager, task.Guid);
             IEvent eventItem = eventTemp;
@@ -1072,7 +1073,7 @@ namespace HomeAssistant
             }
 
             TaskManager.Owner.NotifyTasksChanged();
-            TaskManager.Owner.NotifyEventsChanged(EventManagerType.TaskReminder);
+            TaskManager.Owner.NotifyEventsChanged(EventManagerType.Tasks);
             listViewTasks.Focus();
         }
 
@@ -1082,7 +1083,7 @@ namespace HomeAssistant
 
             ITask task = listViewTasks.SelectedTask;
             IEvent eventItem = task.TaskEvent;
-            IEventManager eventManager = TaskManager.Owner.GetManager(EventManagerType.TaskReminder);
+            IEventManager eventManager = TaskManager.Owner.GetManager(EventManagerType.Tasks);
 
             // Display the event editor.
             HomeAssistantControls.EventEditorForm eventEditorForm = new HomeAssistantControls.EventEditorForm(
@@ -1097,7 +1098,7 @@ namespace HomeAssistant
             eventEditorForm.ShowDialog(this);
 
             TaskManager.Owner.NotifyTasksChanged();
-            TaskManager.Owner.NotifyEventsChanged(EventManagerType.TaskReminder);
+            TaskManager.Owner.NotifyEventsChanged(EventManagerType.Tasks);
             listViewTasks.Focus();
         }
 
@@ -1116,9 +1117,9 @@ namespace HomeAssistant
                 System.Windows.Forms.MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
             {
                 // Notifications are sent only when the reminder was actually removed.
-                TaskManager.Owner.GetManager(EventManagerType.TaskReminder).Remove(eventItem);
+                TaskManager.Owner.GetManager(EventManagerType.Tasks).Remove(eventItem);
                 TaskManager.Owner.NotifyTasksChanged();
-                TaskManager.Owner.NotifyEventsChanged(EventManagerType.TaskReminder);
+                TaskManager.Owner.NotifyEventsChanged(EventManagerType.Tasks);
             }
         }
 
@@ -1130,25 +1131,25 @@ namespace HomeAssistant
 
         private void ExecuteFilterByNoneCommand()
         {
-            this.ActiveFilter = HomeAssistantControls.TaskFilter.None;
+            this.ActiveFilter = HomeAssistantLibrary.TaskFilter.None;
             ExecuteFilter();
         }
 
         private void ExecuteFilterByCompletedTasksCommand()
         {
-            this.ActiveFilter = HomeAssistantControls.TaskFilter.CompletedTasks;
+            this.ActiveFilter = HomeAssistantLibrary.TaskFilter.CompletedTasks;
             ExecuteFilter();
         }
 
         private void ExecuteFilterByIncompleteTasksCommand()
         {
-            this.ActiveFilter = HomeAssistantControls.TaskFilter.IncompleteTasks;
+            this.ActiveFilter = HomeAssistantLibrary.TaskFilter.IncompleteTasks;
             ExecuteFilter();
         }
 
         private void ExecuteFilterByFilterCategoryCommand(string filterCategory)
         {
-            this.ActiveFilter = HomeAssistantControls.TaskFilter.FilterByCategory;
+            this.ActiveFilter = HomeAssistantLibrary.TaskFilter.Category;
             // FilterCategory is only meaningful while ActiveFilter is FilterByCategory. Other
             // filters leave the last category in place and it is saved again with them.
             this.FilterCategory = filterCategory;
@@ -1157,25 +1158,25 @@ namespace HomeAssistant
 
         private void ExecuteFilterByUberAllesPriorityTasksCommand()
         {
-            this.ActiveFilter = HomeAssistantControls.TaskFilter.UberAllesPriority;
+            this.ActiveFilter = HomeAssistantLibrary.TaskFilter.UberAlles;
             ExecuteFilter();
         }
 
         private void ExecuteFilterByHighPriorityTasksCommand()
         {
-            this.ActiveFilter = HomeAssistantControls.TaskFilter.HighPriority;
+            this.ActiveFilter = HomeAssistantLibrary.TaskFilter.High;
             ExecuteFilter();
         }
 
         private void ExecuteFilterByNormalPriorityTasksCommand()
         {
-            this.ActiveFilter = HomeAssistantControls.TaskFilter.NormalPriority;
+            this.ActiveFilter = HomeAssistantLibrary.TaskFilter.Normal;
             ExecuteFilter();
         }
 
         private void ExecuteFilterByLowPriorityTasksCommand()
         {
-            this.ActiveFilter = HomeAssistantControls.TaskFilter.LowPriority;
+            this.ActiveFilter = HomeAssistantLibrary.TaskFilter.Low;
             ExecuteFilter();
         }
 
@@ -1197,7 +1198,7 @@ namespace HomeAssistant
             {
                 // The settings object was passed to the dialog, and the values read below are
                 // taken from that same object after it closes.
-                this.ActiveFilter = HomeAssistantControls.TaskFilter.Composite;
+                this.ActiveFilter = HomeAssistantLibrary.TaskFilter.Composite;
 
                 // Set the filter.
                 listViewTasks.SetActiveFilter(this.ActiveFilter, this.FilterCategory);
@@ -1277,7 +1278,7 @@ namespace HomeAssistant
                             System.Windows.Forms.MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
                         {
                             // Remove the bound reminder for this task.
-                            TaskManager.Owner.GetManager(EventManagerType.TaskReminder).Remove(eventItem);
+                            TaskManager.Owner.GetManager(EventManagerType.Tasks).Remove(eventItem);
                         }
                     }
                 }
@@ -1286,7 +1287,7 @@ namespace HomeAssistant
 
             // Reminder listeners are notified before task listeners, matching the order used after
             // a delete.
-            TaskManager.Owner.NotifyEventsChanged(EventManagerType.TaskReminder);
+            TaskManager.Owner.NotifyEventsChanged(EventManagerType.Tasks);
             TaskManager.Owner.NotifyTasksChanged();
         }
 
@@ -1331,13 +1332,13 @@ namespace HomeAssistant
             // unfiltered.
             if (value == null)
             {
-                ActiveFilter = HomeAssistantControls.TaskFilter.None;
+                ActiveFilter = HomeAssistantLibrary.TaskFilter.None;
             }
             else
             {
                 // ActiveTaskFilter is saved as (int)ActiveFilter, so the boxed int is cast back to
                 // the enum. A value with no matching member still casts without error.
-                ActiveFilter = (HomeAssistantControls.TaskFilter)value;
+                ActiveFilter = (HomeAssistantLibrary.TaskFilter)value;
             }
 
             value = WELBELIX.CommonLibrary.RegistryLibrary.GetValue(
@@ -1384,17 +1385,17 @@ namespace HomeAssistant
                 // The operators and priority are written as ints by SaveCompositeFilter and are
                 // unboxed straight back to the enum types. This requires the stored value to be a
                 // boxed int.
-                TaskCompositeFilterSettings.CategoryOperator = ((HomeAssistantControls.FilterOperator)WELBELIX.CommonLibrary.RegistryLibrary.GetValue(
+                TaskCompositeFilterSettings.CategoryOperator = ((HomeAssistantLibrary.FilterOperator)WELBELIX.CommonLibrary.RegistryLibrary.GetValue(
                     Microsoft.Win32.Registry.CurrentUser,
                     RegistrySettingsLocation,
                     "CategoryOperator"));
 
-                TaskCompositeFilterSettings.PriorityOperator = ((HomeAssistantControls.FilterOperator)WELBELIX.CommonLibrary.RegistryLibrary.GetValue(
+                TaskCompositeFilterSettings.PriorityOperator = ((HomeAssistantLibrary.FilterOperator)WELBELIX.CommonLibrary.RegistryLibrary.GetValue(
                     Microsoft.Win32.Registry.CurrentUser,
                     RegistrySettingsLocation,
                     "PriorityOperator"));
 
-                TaskCompositeFilterSettings.PercentCompleteOperator = ((HomeAssistantControls.FilterOperator)WELBELIX.CommonLibrary.RegistryLibrary.GetValue(
+                TaskCompositeFilterSettings.PercentCompleteOperator = ((HomeAssistantLibrary.FilterOperator)WELBELIX.CommonLibrary.RegistryLibrary.GetValue(
                     Microsoft.Win32.Registry.CurrentUser,
                     RegistrySettingsLocation,
                     "PercentCompleteOperator"));
@@ -1505,7 +1506,7 @@ namespace HomeAssistant
             get { return m_taskManager; }
         }
 
-        public HomeAssistantControls.TaskFilter ActiveFilter
+        public HomeAssistantLibrary.TaskFilter ActiveFilter
         {
             get { return m_activeFilter; }
             set { m_activeFilter = value; }
@@ -1526,7 +1527,7 @@ namespace HomeAssistant
         {
             get
             {
-                string filterDescription = HomeAssistantControls.FormLibrary.TaskFilterToString(HomeAssistantControls.TaskFilter.Composite);
+                string filterDescription = HomeAssistantControls.FormLibrary.TaskFilterToString(HomeAssistantLibrary.TaskFilter.Composite);
 
                 if (TaskCompositeFilterSettings.FilterOnCategory ||
                     TaskCompositeFilterSettings.FilterOnPriority ||
@@ -1608,13 +1609,13 @@ namespace HomeAssistant
         /// The settings object is created lazily on first use, so loading, saving and the filter
         /// dialog all share one instance.
         /// </summary>
-        private HomeAssistantControls.TaskCompositeFilterSettings TaskCompositeFilterSettings
+        private HomeAssistantLibrary.TaskCompositeFilterSettings TaskCompositeFilterSettings
         {
             get
             {
                 if (m_taskCompositeFilterSettings == null)
                 {
-                    m_taskCompositeFilterSettings = new HomeAssistantControls.TaskCompositeFilterSettings();
+                    m_taskCompositeFilterSettings = new HomeAssistantLibrary.TaskCompositeFilterSettings();
                 }
                 return m_taskCompositeFilterSettings;
             }

@@ -38,15 +38,15 @@ namespace HomeAssistant {
 			if (this.ApplicationModel.TaskManagerWasStartedIndependently) {
 				FormLibrary.DisplayLoadMessage(HomeAssistantApplication.LoadTasks(),
 					ApplicationName,
-					HomeAssistantApplication.UserOptions.SupressLoadAndSaveMessages,
-					HomeAssistantApplication.UserOptions.WarnAboutNetworkProblems);
+					((IUserInterfaceOptions)HomeAssistantApplication.UserOptions).SupressLoadAndSaveMessages,
+					((IUserInterfaceOptions)HomeAssistantApplication.UserOptions).WarnAboutNetworkProblems);
 			}
 
 			taskManagerControl.BindTo(
 				this,
 				this.HomeAssistantApplication.TaskManager,
 				this.HomeAssistantApplication.UserOptions,
-				this.HomeAssistantApplication.UserOptions,
+				(IUserInterfaceOptions)this.HomeAssistantApplication.UserOptions,
 				ApplicationName);
 
 
@@ -134,7 +134,7 @@ namespace HomeAssistant {
 			// 
 			// taskManagerControl
 			// 
-			this.taskManagerControl.ActiveFilter = HomeAssistantControls.TaskFilter.All;
+			this.taskManagerControl.ActiveFilter = HomeAssistantLibrary.TaskFilter.None;
 			this.taskManagerControl.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.taskManagerControl.FilterCategory = "";
 			this.taskManagerControl.Location = new System.Drawing.Point(0, 0);
@@ -176,7 +176,7 @@ namespace HomeAssistant {
 		/// status bar.
 		/// </summary>
 		private void HomeAssistantApplication_EventsChanged(object sender, EventsChangedEventArgs e) {
-			if (e.EventManagerType == EventManagerType.TaskManager) {
+			if (e.EventManagerType == EventManagerType.Tasks) {
 				taskManagerControl.RefreshControl();
 				taskManagerControl.EnsureSelectedIndexIsVisible();
 			}
@@ -187,19 +187,19 @@ namespace HomeAssistant {
 		}
 
 		/// <summary>
-		/// Exit from SaveTasks cancels the close and skips saving column widths. Saved,
-		/// SavedWithDifferentName and Cancel only play the click sound.
+		/// CloseCanceled from SaveTasks cancels the close and skips saving column widths. Succeeded
+		/// and SaveSkipped only play the click sound.
 		/// </summary>
 		private void TaskManagerForm_Closing(object sender, CancelEventArgs e) {
 			if (TaskManagerWasStartedIndependently) {
 				SaveCloseResult saveResult = ApplicationModel.SaveTasks(true);
-				if (SaveCloseResult.Exit == saveResult) {
+				if (SaveCloseResult.CloseCanceled == saveResult) {
 					e.Cancel = true;
 					return;
 				}
-				else if (SaveCloseResult.Saved != saveResult
-					&& SaveCloseResult.SavedWithDifferentName != saveResult
-					&& SaveCloseResult.Cancel != saveResult) {
+				else if (SaveCloseResult.Succeeded != saveResult
+					&& SaveCloseResult.Succeeded != saveResult
+					&& SaveCloseResult.SaveSkipped != saveResult) {
 					// Since the dialog wasn't displayed, we need to display the save result message manually,
 					// unless we saved successfully or canceled the operation.
 					FormLibrary.DisplaySaveMessage(saveResult, ApplicationName, true, false);

@@ -6,6 +6,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
+using ApplicationAppearance = WELBELIX.CommonLibrary.Enumerations.ApplicationAppearance;
 
 namespace HomeAssistantControls
 {
@@ -466,10 +467,10 @@ namespace HomeAssistantControls
 			IUserInterfaceOptions userInterfaceOptions = HomeAssistantApplication.UserOptions as IUserInterfaceOptions;
 			switch(userInterfaceOptions.ApplicationAppearance)
 			{
-				case ApplicationAppearance.Default: 
+				case ApplicationAppearance.Standard: 
 					this.contextMenu = new WindowsFormsContextMenu();
 					break;
-				case ApplicationAppearance.WindowsXP: 
+				case ApplicationAppearance.Office2002: 
 					this.contextMenu = new SandBarContextMenu();
 					this.contextMenu.SetCustomProperties(userInterfaceOptions.ApplicationAppearance, userInterfaceOptions.ColorScheme);
 					break;

@@ -5,6 +5,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using WELBELIX.CommonLibrary.Windows.Forms.Controls;
 #endregion
 
 #region HomeAssistantControls

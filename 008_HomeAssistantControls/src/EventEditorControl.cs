@@ -32,7 +32,7 @@ namespace HomeAssistantControls
 		private System.ComponentModel.Container components = null;
 
 		private HomeAssistantLibrary.IEvent m_eventObject = null;
-		private HomeAssistantLibrary.IMemento m_originalState = null;
+		private WELBELIX.CommonLibrary.Interfaces.IMemento m_originalState = null;
 		private IList m_recurrenceIntervalList = null;
 		private IList m_daysOfWeekChoiceList = null;
 		private IList m_ruleEveryValueChoiceList = null;
@@ -404,7 +404,7 @@ namespace HomeAssistantControls
 
 			// Manager must be non-null here, or this line throws after all bindings have been
 			// added.
-			if(eventObject.Manager.EventManagerType == HomeAssistantLibrary.EventManagerType.YearlyPersonal)
+			if(eventObject.Manager.EventManagerType == HomeAssistantLibrary.EventManagerType.Birthdays)
 			{
 				labelReferenceDate.Text = "Birth date:";
 			}
@@ -565,7 +565,7 @@ namespace HomeAssistantControls
 			set{ m_eventObject = value; }
 		}
 
-		private HomeAssistantLibrary.IMemento OriginalState
+		private WELBELIX.CommonLibrary.Interfaces.IMemento OriginalState
 		{
 			get{ return m_originalState; }
 			set{ m_originalState = value; }

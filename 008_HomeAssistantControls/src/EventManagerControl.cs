@@ -7,6 +7,7 @@ using WELBELIX.CommonLibrary;
 using WELBELIX.CommonLibrary.Icons;
 using WELBELIX.MenuFacade;
 using HomeAssistantLibrary;
+using ApplicationAppearance = WELBELIX.CommonLibrary.Enumerations.ApplicationAppearance;
 
 namespace HomeAssistantControls
 {
@@ -429,16 +430,16 @@ namespace HomeAssistantControls
 		private void InitializeToolbar()
 		{
 			// Initialize the toolbar
-			if (UserInterfaceOptions.ApplicationAppearance == ApplicationAppearance.WindowsXP)
+			if (UserInterfaceOptions.ApplicationAppearance == ApplicationAppearance.Standard)
 			{
 				toolBarActions = new WindowsFormsToolBar();
 			}
-			else if (UserInterfaceOptions.ApplicationAppearance == ApplicationAppearance.Premium)
+			else if (UserInterfaceOptions.ApplicationAppearance == ApplicationAppearance.Office2002)
 			{
 				toolBarActions = new SandBarToolBar();
 				toolBarActions.SetCustomProperties(UserInterfaceOptions.ApplicationAppearance, UserInterfaceOptions.ColorScheme);
 			}
-			else if (UserInterfaceOptions.ApplicationAppearance == ApplicationAppearance.Win64_2003)
+			else if (UserInterfaceOptions.ApplicationAppearance == ApplicationAppearance.Office2003)
 			{
 				toolBarActions = new SandBarToolBar();
 				toolBarActions.SetCustomProperties(UserInterfaceOptions.ApplicationAppearance, UserInterfaceOptions.ColorScheme);
@@ -578,16 +579,16 @@ namespace HomeAssistantControls
 		private void InitializeContextMenu()
 		{
 			// Initialize the context menu
-			if (UserInterfaceOptions.ApplicationAppearance == ApplicationAppearance.WindowsXP)
+			if (UserInterfaceOptions.ApplicationAppearance == ApplicationAppearance.Standard)
 			{
 				contextMenu = new WindowsFormsContextMenu();
 			}
-			else if (UserInterfaceOptions.ApplicationAppearance == ApplicationAppearance.Premium)
+			else if (UserInterfaceOptions.ApplicationAppearance == ApplicationAppearance.Office2002)
 			{
 				contextMenu = new SandBarContextMenu();
 				contextMenu.SetCustomProperties(UserInterfaceOptions.ApplicationAppearance, UserInterfaceOptions.ColorScheme);
 			}
-			else if (UserInterfaceOptions.ApplicationAppearance == ApplicationAppearance.Win64_2003)
+			else if (UserInterfaceOptions.ApplicationAppearance == ApplicationAppearance.Office2003)
 			{
 				contextMenu = new SandBarContextMenu();
 				contextMenu.SetCustomProperties(UserInterfaceOptions.ApplicationAppearance, UserInterfaceOptions.ColorScheme);

@@ -206,7 +206,7 @@ namespace HomeAssistantControls
                 case ColumnLabels.NoticePeriod:
                     return EventSortField.NoticePeriod;
                 case ColumnLabels.Recurrence:
-                    return EventSortField.RecurrenceInterval;
+                    return EventSortField.Recurrence;
                 case ColumnLabels.NextDate:
                     return EventSortField.NextDate;
                 case ColumnLabels.IsPublic:

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using WELBELIX.CommonLibrary;
 using HomeAssistantLibrary;
+using WELBELIX.CommonLibrary.Interfaces;
 
 namespace HomeAssistantControls
 {
@@ -14,8 +15,6 @@ namespace HomeAssistantControls
     public class EventTypeTabControl : UserControl
     {
         #region EventHandlers
-
-        public delegate void SelectedManagerChangedHandler(object sender, ManagerChangedEventArgs e);
 
         #region SelectedManagerChanged Event
 

@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using WELBELIX.MenuFacade;
 using HomeAssistantLibrary;
+using ApplicationAppearance = WELBELIX.CommonLibrary.Enumerations.ApplicationAppearance;
 
 #endregion
 
@@ -328,16 +329,16 @@ namespace HomeAssistantControls
                 case ApplicationAppearance.Standard:
                     contextMenu = new WindowsFormsContextMenu();
                     break;
-                case ApplicationAppearance.Office2K:
+                case ApplicationAppearance.Office2002:
                     contextMenu = new SandBarContextMenu();
                     contextMenu.SetCustomProperties(UserInterfaceOptions.ApplicationAppearance,
                         UserInterfaceOptions.ColorScheme);
                     break;
-                case ApplicationAppearance.WindowsXp:
+                case ApplicationAppearance.Office2003:
                     contextMenu = new SandBarContextMenu();
                     contextMenu.SetCustomProperties(UserInterfaceOptions.ApplicationAppearance,
                         UserInterfaceOptions.ColorScheme);
-                    // In WindowsXp appearance, the first custom property is a Color, and the
+                    // In the Office 2003 appearance, the first custom property is a Color, and the
                     // control's background takes it.
                     var color = (Color) ((object[]) contextMenu.GetCustomProperties())[0];
                     BackColor = color;

@@ -200,7 +200,7 @@ namespace HomeAssistantControls
 		/// </summary>
 		protected void UpdateControlStatus()
 		{
-			if (!HomeAssistantApplication.UserOptions.ReadOnlyMode)
+			if (!((UserOptions)HomeAssistantApplication.UserOptions).ReadOnlyMode)
 			{
 				buttonEdit.Enabled = (eventViewerControl.SelectedEvent != null);
 				buttonDelete.Enabled = (eventViewerControl.SelectedEvent != null);
@@ -224,7 +224,7 @@ namespace HomeAssistantControls
 			BeforeEditCommand(eventObject);
 			// AfterEditCommand runs only when the dialog returns OK; a cancelled edit skips it.
 			EventEditorForm dialog = new EventEditorForm(eventObject,
-				HomeAssistantApplication.UserOptions.SupressPrivateEventMessages,
+				((IUserInterfaceOptions)HomeAssistantApplication.UserOptions).SupressPrivateEventMessages,
 				HomeAssistantApplication.ApplicationName,HomeAssistantApplication.HelpFileName,"EventEditorForm.html");
 			DialogResult result = dialog.ShowDialog(this);
 			if (result == DialogResult.OK)

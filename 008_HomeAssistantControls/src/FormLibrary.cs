@@ -7,6 +7,7 @@ using WELBELIX.CommonLibrary.Icons;
 using WELBELIX.CommonLibrary;
 using WELBELIX.MenuFacade;
 using WELBELIX.TaskScheduler;
+using ApplicationAppearance = WELBELIX.CommonLibrary.Enumerations.ApplicationAppearance;
 
 namespace HomeAssistantControls
 {
@@ -239,20 +240,20 @@ namespace HomeAssistantControls
 					MessageBox.Show("Load operation failed.", applicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					break;
 				}
-				case LoadResult.TooNewFileFormat:
+				case LoadResult.NewerVersion:
 				{
 					MessageBox.Show("Newer file format encountered.\n\nPlease update WinReminders to the latest version and try again.", applicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					break;
 				}
 				// Local data is still loaded in this case, so it is only a warning. It appears
 				// only when warnAboutNetworkProblems is true; otherwise the fallback is silent.
-				case LoadResult.FailedRestoredLocal:
+				case LoadResult.FailedNetworkOnly:
 				{
 					if(warnAboutNetworkProblems)
 						MessageBox.Show("Load operation failed for specified network location.\n\nLocal data was loaded successfully.", applicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					break;
 				}
-				case LoadResult.Cancelled:
+				case LoadResult.LoadAborted:
 				{
 					MessageBox.Show("Load operation aborted.", applicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					break;
@@ -273,7 +274,7 @@ namespace HomeAssistantControls
             // action. Failed and Cancelled always show an error. Unlisted results show nothing.
             switch(result)
             {
-				case SaveCloseResult.Success:
+				case SaveCloseResult.Succeeded:
 				{
 					if(!supressLoadAndSaveMessages)
 						MessageBox.Show("Save operation succeeded.", applicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -286,18 +287,18 @@ namespace HomeAssistantControls
 				}
 				// The local save still succeeded here, so this is a warning, and it is shown only
 				// when warnAboutNetworkProblems is true.
-				case SaveCloseResult.FailedRestoredLocal:
+				case SaveCloseResult.FailedNetworkOnly:
 				{
 					if(warnAboutNetworkProblems)
 						MessageBox.Show("Save operation failed for specified network location.\n\nLocal data was saved successfully.", applicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					break;
 				}
-				case SaveCloseResult.Cancelled:
+				case SaveCloseResult.SaveAborted:
 				{
 					MessageBox.Show("Save operation aborted.", applicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					break;
 				}
-				case SaveCloseResult.ClosedNoChanges:
+				case SaveCloseResult.NoSaveRequired:
 				{
 					if(!supressLoadAndSaveMessages)
 						MessageBox.Show("No edits to save.", applicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -453,17 +454,17 @@ namespace HomeAssistantControls
 				// change the result without affecting other callers. The array order is the order
 				// offered to the user; here Hours comes before Minutes and None comes last.
 				return new RecurrenceInterval[]{
-												   RecurrenceInterval.Hours,
-												   RecurrenceInterval.Minutes,
-												   RecurrenceInterval.Days,
-												   RecurrenceInterval.Weeks,
-												   RecurrenceInterval.Months,
-												   RecurrenceInterval.Years,
-												   RecurrenceInterval.Dow,
-												   RecurrenceInterval.LastDow,
-												   RecurrenceInterval.LastDay,
-												   RecurrenceInterval.DowName,
-												   RecurrenceInterval.None
+												   RecurrenceInterval.None,
+												   RecurrenceInterval.Daily,
+												   RecurrenceInterval.Weekly,
+												   RecurrenceInterval.Fortnightly,
+												   RecurrenceInterval.FourWeekly,
+												   RecurrenceInterval.Monthly,
+												   RecurrenceInterval.BiMonthly,
+												   RecurrenceInterval.Quarterly,
+												   RecurrenceInterval.HalfYearly,
+												   RecurrenceInterval.Yearly,
+												   RecurrenceInterval.RuleBased
 											   };
 			}
 		}
@@ -494,8 +495,9 @@ namespace HomeAssistantControls
 			get
 			{
 				return new TaskTimeTrigger[]{
-												TaskTimeTrigger.Due,
-												TaskTimeTrigger.DueInWarningPeriod
+												TaskTimeTrigger.Daily,
+												TaskTimeTrigger.Weekly,
+												TaskTimeTrigger.AtLogon
 											};
 			}
 		}
@@ -508,8 +510,9 @@ namespace HomeAssistantControls
 			get
 			{
 				return new ApplicationAppearance[]{
-												   ApplicationAppearance.Grid,
-												   ApplicationAppearance.Tree
+												   ApplicationAppearance.Standard,
+												   ApplicationAppearance.Office2002,
+												   ApplicationAppearance.Office2003
 											   };
 			}
 		}
@@ -522,11 +525,11 @@ namespace HomeAssistantControls
 			get
 			{
 				return new ColorScheme[]{
-											ColorScheme.Purple,
+											ColorScheme.Automatic,
 											ColorScheme.Blue,
-											ColorScheme.Gold,
-											ColorScheme.Green,
-											ColorScheme.Silver
+											ColorScheme.Olive,
+											ColorScheme.Silver,
+											ColorScheme.Standard
 										};
 			}
 		}
@@ -583,7 +586,7 @@ namespace HomeAssistantControls
 				// None comes first, so January is at index 1 and December at index 12. Code that
 				// treats the array index as a month number depends on None staying in front.
 				return new RuleMonthValue[]{
-											   RuleMonthValue.None,
+											   RuleMonthValue.EveryMonth,
 											   RuleMonthValue.January,
 											   RuleMonthValue.February,
 											   RuleMonthValue.March,

@@ -34,9 +34,9 @@ namespace HomeAssistantControls
         /// Required designer variable.
         /// </summary>
 		private System.ComponentModel.Container components = null;
-		HomeAssistantLibrary.IApplicationDescription m_applicationDescription = null;
+		WELBELIX.CommonLibrary.Interfaces.IApplicationDescription m_applicationDescription = null;
 
-		public HowToRegisterForm(HomeAssistantLibrary.IApplicationDescription applicationDescription)
+		public HowToRegisterForm(WELBELIX.CommonLibrary.Interfaces.IApplicationDescription applicationDescription)
 		{
 			// Must run first, because InitializeText writes to labels that exist only after this
 			// call.
@@ -391,7 +391,7 @@ namespace HomeAssistantControls
 		#endregion
 		#endregion
 		#region Properties
-		private HomeAssistantLibrary.IApplicationDescription ApplicationDescription
+		private WELBELIX.CommonLibrary.Interfaces.IApplicationDescription ApplicationDescription
 		{
 			get { return m_applicationDescription;}
 			set { m_applicationDescription = value;}

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using WELBELIX.CommonLibrary.Interfaces;
-using WELBELIX.CommonLibrary.Windows.Forms.Interfaces;
+
 using WELBELIX.CommonLibrary.Windows.Forms.Libraries;
 
 using HomeAssistantLibrary;
@@ -19,7 +19,7 @@ namespace HomeAssistantControls
 	/// <summary>
 	/// Summary description for PrintSettingsControl.
 	/// </summary>
-	public class PrintSettingsControl : WELBELIX.CommonLibrary.Windows.Forms.MementoUserControl
+	public class PrintSettingsControl : MementoUserControl
 	{
 		#region Form Designer Declarations
 

@@ -21,7 +21,7 @@ namespace HomeAssistantControls
 		private System.ComponentModel.Container components = null;
 
 		private IRegistrationInfo m_registrationInfo = null;
-		private HomeAssistantLibrary.IMemento m_originalState = null;
+		private WELBELIX.CommonLibrary.Interfaces.IMemento m_originalState = null;
 		private int m_evaluationPeriod = 0;
 
 		public RegistrationControl()
@@ -221,7 +221,7 @@ namespace HomeAssistantControls
 			set {this.m_registrationInfo = value;}
 		}
 
-		private HomeAssistantLibrary.IMemento OriginalState
+		private WELBELIX.CommonLibrary.Interfaces.IMemento OriginalState
 		{
 			get {return this.m_originalState;}
 			set {this.m_originalState = value;}

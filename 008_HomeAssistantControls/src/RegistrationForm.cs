@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using HomeAssistantLibrary;
 using HomeAssistantControls;
+using WELBELIX.CommonLibrary.Interfaces;
 
 namespace HomeAssistantControls
 {
@@ -246,6 +247,7 @@ namespace HomeAssistantControls
 
 		private void buttonExit_Click(object sender, System.EventArgs e)
 		{
+#if ACTIVATION_CODE_FORM // The hidden registration-code generator stays out of the build (README).
 			ActivationCodeForm activationCodeForm = new ActivationCodeForm();
 
 			if (activationCodeForm.ShowDialog(this) == DialogResult.Cancel)
@@ -261,6 +263,7 @@ namespace HomeAssistantControls
 			{
 				MessageBox.Show(exception.Message, this.ApplicationDescription.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
+#endif
 		}
 
 		private void labelRegistrationStatus_DoubleClick(object sender, System.EventArgs e)

@@ -105,12 +105,12 @@ namespace HomeAssistantControls
 		/// </summary>
 		protected override void AddListViewColumns()
 		{
-			this.Columns.Add(ColumnLabels.TaskLabel, InitialColumnWidths[0], HorizontalAlignment.Left);
-			this.Columns.Add(ColumnLabels.Category, InitialColumnWidths[1], HorizontalAlignment.Left);
-			this.Columns.Add(ColumnLabels.Priority, InitialColumnWidths[2], HorizontalAlignment.Left);
-			this.Columns.Add(ColumnLabels.PercentComplete, InitialColumnWidths[3], HorizontalAlignment.Left);
-			this.Columns.Add(ColumnLabels.HasReminder, InitialColumnWidths[4], HorizontalAlignment.Left);
-			this.Columns.Add(ColumnLabels.Notes, InitialColumnWidths[5], HorizontalAlignment.Left);
+			this.Columns.Add(ColumnLabels.TaskLabel, (int)InitialColumnWidths[0], HorizontalAlignment.Left);
+			this.Columns.Add(ColumnLabels.Category, (int)InitialColumnWidths[1], HorizontalAlignment.Left);
+			this.Columns.Add(ColumnLabels.Priority, (int)InitialColumnWidths[2], HorizontalAlignment.Left);
+			this.Columns.Add(ColumnLabels.PercentComplete, (int)InitialColumnWidths[3], HorizontalAlignment.Left);
+			this.Columns.Add(ColumnLabels.HasReminder, (int)InitialColumnWidths[4], HorizontalAlignment.Left);
+			this.Columns.Add(ColumnLabels.Notes, (int)InitialColumnWidths[5], HorizontalAlignment.Left);
 
 			// developers only
 			if (TaskManager.Owner.IsDeveloperMode)
@@ -294,82 +294,12 @@ namespace HomeAssistantControls
 		}
 
 		/// <summary>
-		/// Completion filters split at 100: CompletedTasks is 100 or more, IncompleteTasks is below
-		/// 100. Category matching uses ==, so it is exact and case-sensitive. Unlisted filter
-		/// values show every task.
+		/// HomeAssistantSupport holds the filter rules; the composite category comparison there
+		/// ignores case on both sides.
 		/// </summary>
 		private bool MeetsFilter(ITask taskObject)
 		{
-			switch(ActiveFilter)
-			{
-				case TaskFilter.CompletedTasks:
-					if (taskObject.PercentComplete>=100)
-						return true;
-					else
-						return false;
-
-				case TaskFilter.High:
-					if(taskObject.Priority ==  TaskPriority.High)
-						return true;
-					else
-						return false;
-
-				case TaskFilter.Low:
-					if(taskObject.Priority ==  TaskPriority.Low)
-						return true;
-					else
-						return false;
-				
-				case TaskFilter.None:
-					return true;
-
-				case TaskFilter.Normal:
-					if(taskObject.Priority ==  TaskPriority.Normal)
-						return true;
-					else
-						return false;
-
-				case TaskFilter.UberAlles:
-					if(taskObject.Priority==TaskPriority.UberAlles)
-						return true;
-					else
-						return false;
-
-				case TaskFilter.IncompleteTasks:
-					if(taskObject.PercentComplete < 100)
-						return true;
-					else
-						return false;
-
-				case TaskFilter.Category:
-					if(taskObject.Category == FilterCategory)
-						return true;
-					else
-						return false;
-
-				// A criterion that is switched off counts as met, and every enabled criterion must
-				// hold. Settings must have been supplied through SetCompositeFilterProperties
-				// before this filter is active.
-				case TaskFilter.Composite:
-					bool meetsCategory = false;
-					bool meetsPriority = false;
-					bool meetsPercentComplete = false;
-
-					if (this.TaskCompositeFilterSettings.FilterOnCategory == false | (this.TaskCompositeFilterSettings.FilterOnCategory == true && MeetsComparison(taskObject.Category, this.TaskCompositeFilterSettings.CategoryOperator, this.TaskCompositeFilterSettings.CategoryValueTokens)))
-						meetsCategory = true;
-					if (this.TaskCompositeFilterSettings.FilterOnPriority == false || (this.TaskCompositeFilterSettings.FilterOnPriority == true && MeetsComparison(taskObject.Priority, this.TaskCompositeFilterSettings.PriorityOperator, this.TaskCompositeFilterSettings.PriorityValue)))
-						meetsPriority = true;
-					if (this.TaskCompositeFilterSettings.FilterOnPercentComplete == false || (this.TaskCompositeFilterSettings.FilterOnPercentComplete == true && MeetsComparison(taskObject.PercentComplete, this.TaskCompositeFilterSettings.PercentCompleteOperator, this.TaskCompositeFilterSettings.PercentCompleteValue)))
-						meetsPercentComplete = true;
-
-					if(meetsCategory==true && meetsPriority==true && meetsPercentComplete==true)
-						return true;
-					else
-						return false;
-
-				default:
-					return true;
-			}
+			return HomeAssistantSupport.MeetsFilter(taskObject, TaskCompositeFilterSettings, ActiveFilter, FilterCategory);
 		}
 
 		/// <summary>

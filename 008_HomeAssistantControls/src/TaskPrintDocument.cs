@@ -89,7 +89,7 @@ namespace HomeAssistantControls
 
 			String percentComplete = ((ITask)item).PercentComplete.ToString (System.Globalization.CultureInfo.InvariantCulture);		
 
-			String label = FormLibrary.MakeLabelPrintableWithinAvailableWidth (item.Label, e, BodyFont, leftColumnCombinedWidth);
+			String label = WELBELIX.CommonLibrary.Windows.Forms.Libraries.FormLibrary.MakeLabelPrintableWithinAvailableWidth (item.Label, e, BodyFont, leftColumnCombinedWidth);
 
 			// Each row adds one entry to every column and one font, so the column lists and the
 			// font list stay the same length.

@@ -11,6 +11,8 @@ namespace HomeAssistantControls
 	using WELBELIX.CommonLibrary;
 	using WELBELIX.MenuFacade;
 	using WELBELIX.TaskScheduler;
+	using WELBELIX.CommonLibrary.Interfaces;
+	using ApplicationAppearance = WELBELIX.CommonLibrary.Enumerations.ApplicationAppearance;
 	
 	public class UserOptionsControl : System.Windows.Forms.UserControl
 	{

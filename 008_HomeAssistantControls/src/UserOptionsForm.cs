@@ -35,8 +35,8 @@ namespace HomeAssistantControls
 
         // Keep record of initial color scheme and appearance to determine whether changes will require
         // forms to be refreshed
-        private WELBELIX.MenuFacade.ColorScheme m_colorScheme = WELBELIX.MenuFacade.ColorScheme.System;
-        private WELBELIX.MenuFacade.ApplicationAppearance m_applicationAppearance = WELBELIX.MenuFacade.ApplicationAppearance.Standard;
+        private WELBELIX.MenuFacade.ColorScheme m_colorScheme = WELBELIX.MenuFacade.ColorScheme.Automatic;
+        private WELBELIX.CommonLibrary.Enumerations.ApplicationAppearance m_applicationAppearance = WELBELIX.CommonLibrary.Enumerations.ApplicationAppearance.Standard;
 
         public UserOptionsForm(HomeAssistantLibrary.HomeAssistantApplication homeAssistantApplication,
             string applicationName,
@@ -457,7 +457,7 @@ namespace HomeAssistantControls
                     return false;
                 }
 
-                sr = HomeAssistantLibrary.SynchronizeResult.Successful;
+                sr = HomeAssistantLibrary.SynchronizeResult.Succeeded;
 
                 // Disable synchronize immediately if user is changing the path since it is unlikely that a new location will have the required
                 // data structures already defined (so no reason to incur overhead)
@@ -491,7 +491,7 @@ namespace HomeAssistantControls
 
                 switch (synchronizeResult)
                 {
-                    case (HomeAssistantLibrary.SynchronizeResult.CouldNotConnect):
+                    case (HomeAssistantLibrary.SynchronizeResult.Failed):
 
                         rv = MessageBox.Show("Synchronization to the network location you specified was unsuccessful. Please verify that you have entered the correct location." +
                             "\n\nIf you are satisfied that the location is correct (maybe it's temporarily unavailable) then click Yes to continue." +
@@ -508,7 +508,7 @@ namespace HomeAssistantControls
 
                         return true;
 
-                    case (HomeAssistantLibrary.SynchronizeResult.SchemaIncompatibility):
+                    case (HomeAssistantLibrary.SynchronizeResult.NewerVersion):
 
                         MessageBox.Show("Synchronization to the network location you specified encountered an event file format created by a newer version of " + this.ApplicationName +
                             "\n\nIt is recommended that you update to the latest version of " + this.ApplicationName + " and try again.", this.ApplicationName + " - " + strManagerType + "Synchronization",
@@ -518,7 +518,7 @@ namespace HomeAssistantControls
 
                         return false;
 
-                    case (HomeAssistantLibrary.SynchronizeResult.CreatedStore):
+                    case (HomeAssistantLibrary.SynchronizeResult.StoreCreated):
 
                         MessageBox.Show("No valid " + this.ApplicationName + " store was found at the network location you specified, so one was automatically created and synchronized for you." +
                             "\n\nThis message is normal if this is the first time you are creating a network store in the specified location or if you have upgraded to a version of WinReminders that adds new event categories." +
@@ -527,7 +527,7 @@ namespace HomeAssistantControls
 
                         return true;
 
-                    case (HomeAssistantLibrary.SynchronizeResult.Successful):
+                    case (HomeAssistantLibrary.SynchronizeResult.Succeeded):
 
                         return true;
 

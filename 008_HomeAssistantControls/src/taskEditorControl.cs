@@ -415,14 +415,14 @@ namespace HomeAssistantControls
 			set{m_taskObject = value;	}
 		}
 
-		private HomeAssistantLibrary.IMemento OriginalState
+		private WELBELIX.CommonLibrary.Interfaces.IMemento OriginalState
 		{
 			get{return m_originalState;	}
 			set{m_originalState = value;	}
 		}
 		#endregion
 
-		private HomeAssistantLibrary.IMemento m_originalState = null;
+		private WELBELIX.CommonLibrary.Interfaces.IMemento m_originalState = null;
 		private HomeAssistantLibrary.ITask m_taskObject = null;
 		private IList m_taskPriorityList = null;
 		private IList m_categoryList = null;

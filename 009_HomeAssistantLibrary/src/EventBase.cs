@@ -10,7 +10,7 @@ namespace HomeAssistantLibrary
     /// Base for dated reminders. Subclasses supply the previous and next occurrence; the notice,
     /// overdue, dismissed and expiry rules here are all built on those two dates.
     /// </summary>
-    public abstract class EventBase: PersistableObject, IEvent, IEventSchedule, IEventStatus
+    public abstract class EventBase: PersistableObject, IEvent
 	{
 		// Instance variables
         protected bool m_isPublic = false;

@@ -13,6 +13,8 @@ namespace HomeAssistantLibrary
 		SocialEngagements,
 		Meetings,
 		Holidays,
-		Tasks
+		Tasks,
+		Unsynchronized,
+		All
 	}
 }

@@ -795,6 +795,7 @@ namespace HomeAssistantLibrary
 		public string PurchasePrice { get {return "$15.00 USD";}}
 		public int  EvaluationPeriod { get {return 90;}}
 		public string WelcomeFileNameRichText { get {return "Welcome.rtf";}}
+		public static string SupportEmailAddressStatic { get {return "feedback@support.example";}}
 		#endregion
 
 		#region events changed
