@@ -85,8 +85,6 @@ namespace HomeAssistant
         {
             if (HomeAssistantMainForm != null)
             {
-                HomeAssistantMainForm.Closing += new CancelEventHandler(HomeAssistantMainForm_Closing);
-
                 // If the task manager is still open, it becomes MainForm so the application
                 // outlives the event window. Otherwise MainForm stays on this form, and closing it
                 // ends the application.

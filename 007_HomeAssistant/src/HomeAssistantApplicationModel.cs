@@ -253,7 +253,8 @@ namespace HomeAssistant
 
 
 		/// <summary>
-		/// True only until the first reminder window has been shown.
+		/// True only until the first reminder window has been shown or the application's loop
+		/// starts.
 		/// </summary>
 		private bool IsStartUp {
 			get {
@@ -664,6 +665,8 @@ namespace HomeAssistant
 					HomeAssistantApplication.CheckAllEvents(true);
 					HomeAssistantApplication.SaveEvents();
 				}
+				// Reminders raised from here on show inside the running loop.
+				IsStartUp = false;
 				Application.Run(new HomeAssistantApplicationContext(this, UserInterfaceOptions.StartTaskManager));
 			} else {
 				m_taskManagerWasStartedIndependently = false;
@@ -671,6 +674,8 @@ namespace HomeAssistant
 					HomeAssistantApplication.CheckAllEvents(true);
 					HomeAssistantApplication.SaveEvents();
 				}
+				// Reminders raised from here on show inside the running loop.
+				IsStartUp = false;
 				Application.Run(new HomeAssistantMainForm(null, this, "MainForm.html"));
 			}
 		}

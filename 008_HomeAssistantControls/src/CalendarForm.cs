@@ -552,7 +552,7 @@ namespace HomeAssistantControls
 			BeforeDismissCommand(eventObject);
 
 			DialogResult dialogResult;
-			dialogResult = MessageBox.Show("Are you sure you wish to dismiss event \"" + eventObject.Label + "\" ?", "Dismiss Event", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+			dialogResult = MessageBox.Show("Are you sure you wish to undismiss event \"" + eventObject.Label + "\" ?", "Undismiss Event", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 			if (dialogResult == System.Windows.Forms.DialogResult.No)
 			{
 				return;

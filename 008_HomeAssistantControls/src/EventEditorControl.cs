@@ -365,12 +365,10 @@ namespace HomeAssistantControls
 
 				comboBoxEveryValue.DisplayMember = "Value";
 				comboBoxEveryValue.ValueMember = "Key";
-				// Here SelectedValue is bound before DataSource, unlike the other combo boxes, so
-				// the initial RuleEveryValue is applied while the list is still empty.
-				comboBoxEveryValue.DataBindings.Add(new Binding("SelectedValue", 
-					ruleBasedEvent, "RuleEveryValue"));
 				comboBoxEveryValue.DataBindings.Add(new Binding("DataSource", 
 					this, "RuleEveryValueChoiceList"));
+				comboBoxEveryValue.DataBindings.Add(new Binding("SelectedValue", 
+					ruleBasedEvent, "RuleEveryValue"));
 
 				comboBoxDayOfWeekValue.DisplayMember = "Value";
 				comboBoxDayOfWeekValue.ValueMember = "Key";
