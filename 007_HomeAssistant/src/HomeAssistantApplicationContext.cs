@@ -48,12 +48,10 @@ namespace HomeAssistant
         /// <param name="e"></param>
         private void TaskManagerForm_Closing(object sender, CancelEventArgs e)
         {
-            if (TaskManagerForm != null)
+            // A Cancel already given at the task list's own save prompt keeps the window open and
+            // leaves the events prompt for the next close.
+            if (TaskManagerForm != null && !e.Cancel)
             {
-                // The handler is detached first so it runs at most once per close. Every path that
-                // keeps the form open must re-attach it.
-                TaskManagerForm.Closing -= new CancelEventHandler(TaskManagerForm_Closing);
-
                 if (HomeAssistantMainForm != null)
                 {
                     //Hands over full control to HomeAssistantMainForm
@@ -63,11 +61,9 @@ namespace HomeAssistant
             
                 //Save events before closing if needed
                 SaveCloseResult result = ApplicationModel.SaveEvents(true);
-                // The user chose not to close. The handler is re-attached because it was detached
-                // above, so the next close attempt is handled again, and the form stays open.
+                // The user chose not to close, so the form stays open.
                 if (result == SaveCloseResult.CloseCanceled)
                 {
-                    TaskManagerForm.Closing += new CancelEventHandler(TaskManagerForm_Closing);
                     e.Cancel = true;
                     return;
                 }

@@ -268,14 +268,16 @@ namespace HomeAssistantControls
 			// The combo's DataSource is bound to this control's PercentCompleteList property, so
 			// the list is read through the property getter and built on first use.
 			comboBoxPercentComplete.DataBindings.Add(new Binding("DataSource", this, "PercentCompleteList"));
-			comboBoxPercentComplete.DataBindings.Add(new Binding("SelectedValue", TaskObject, "PercentComplete"));
+			// The typed or chosen value reaches the task through the Validating handlers below; the
+			// binding only shows it, so it cannot write an empty selection over typed text.
+			comboBoxPercentComplete.DataBindings.Add(new Binding("SelectedValue", TaskObject, "PercentComplete", true, DataSourceUpdateMode.Never));
 
 			comboBoxCategory.DisplayMember = "Value";
 			// Key and value are both the category name here, because the keys are only list
 			// positions and the task's Category holds the name.
 			comboBoxCategory.ValueMember = "Value";
 			comboBoxCategory.DataBindings.Add(new Binding("DataSource", this, "CategoryChoiceList"));
-			comboBoxCategory.DataBindings.Add(new Binding("SelectedValue", TaskObject, "Category"));
+			comboBoxCategory.DataBindings.Add(new Binding("SelectedValue", TaskObject, "Category", true, DataSourceUpdateMode.Never));
 
 			comboBoxTaskPriority.DisplayMember = "Value";
 			comboBoxTaskPriority.ValueMember = "Key";
