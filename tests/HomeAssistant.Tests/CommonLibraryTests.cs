@@ -31,6 +31,17 @@ namespace HomeAssistant.Tests
 		}
 
 		[Fact]
+		public void RegistrationCodesNeedAFourLetterProductAndANameOfFourToThirtyCharacters()
+		{
+			Assert.Throws<ArgumentException>(() => RegistrationLibrary.GenerateCode("WRM", "Anne Example", "1234"));
+			Assert.Throws<ArgumentException>(() => RegistrationLibrary.GenerateCode("WRMD", "Ann", "1234"));
+			Assert.Throws<ArgumentException>(() => RegistrationLibrary.GenerateCode("WRMD", new string('a', 31), "1234"));
+			Assert.False(RegistrationLibrary.GetIsValidRegistration("WRMD", "Ann", ""));
+			Assert.False(RegistrationLibrary.GetIsValidRegistration("WRMD", new string('a', 31), ""));
+			Assert.False(RegistrationLibrary.GetIsValidRegistration("WRMD", "Anne Example", "12345"));
+		}
+
+		[Fact]
 		public void FileLibraryPathsLieUnderTheDataFoldersAndAreCreated()
 		{
 			string common = FileLibrary.GetCommonUserPath("WELBELIX", "HomeAssistant");

@@ -69,12 +69,15 @@ namespace HomeAssistant.Tests
 			};
 		}
 
+		/// <summary>
+		/// Keeps a message box's title and text, and answers with its last button (No or OK).
+		/// </summary>
 		public static Action<Form> Remember(List<string> texts)
 		{
 			return delegate(Form dialog)
 			{
-				texts.Add(dialog.Text + ": " + string.Join(" ", BehindTheChecks.All<Label>(dialog).Select(label => label.Text)));
-				Ui.Button(dialog, BehindTheChecks.All<Button>(dialog).First().Text.Replace("&", "")).PerformClick();
+				texts.Add(dialog.Text + ": " + BehindTheChecks.Field<string>(dialog, "msgbox_text"));
+				BehindTheChecks.All<Button>(dialog).Last().PerformClick();
 			};
 		}
 
