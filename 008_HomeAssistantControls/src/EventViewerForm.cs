@@ -31,6 +31,27 @@ namespace HomeAssistantControls
 			LoadFormState();
 		}
 
+		/// <summary>
+		/// With audible reminders on, the reminders appear with the sound the options name: the
+		/// system sound when UseSystemSound is set, otherwise the sound file.
+		/// </summary>
+		protected override void OnLoad(System.EventArgs e)
+		{
+			base.OnLoad(e);
+			IUserOptions options = HomeAssistantApplication.UserOptions;
+			if (options.AudibleReminders)
+			{
+				if (options.UseSystemSound)
+				{
+					WELBELIX.CommonLibrary.MultimediaLibrary.PlaySystemSound(options.SystemSound);
+				}
+				else
+				{
+					WELBELIX.CommonLibrary.MultimediaLibrary.PlayWavSound(options.SoundFile);
+				}
+			}
+		}
+
 		protected override string StateName
 		{
 			get { return "EventViewerForm"; }
@@ -80,13 +101,13 @@ namespace HomeAssistantControls
 			this.buttonHelp.TabIndex = 6;
 			this.buttonHelp.Text = "&Help";
 			// 
-			// panelCloseHelp
+			// panelCloseHelp (sized before its buttons are added, so that they keep their right-hand anchor)
 			// 
-			this.panelCloseHelp.Controls.Add(this.buttonClose);
-			this.panelCloseHelp.Controls.Add(this.buttonHelp);
 			this.panelCloseHelp.Dock = DockStyle.Bottom;
 			this.panelCloseHelp.Name = "panelCloseHelp";
 			this.panelCloseHelp.Size = new System.Drawing.Size(600, 40);
+			this.panelCloseHelp.Controls.Add(this.buttonClose);
+			this.panelCloseHelp.Controls.Add(this.buttonHelp);
 			// 
 			// EventViewerForm
 			// 

@@ -514,7 +514,14 @@ namespace HomeAssistantControls
                             "\n\nIt is recommended that you update to the latest version of " + this.ApplicationName + " and try again.", this.ApplicationName + " - " + strManagerType + "Synchronization",
                             MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 
-                        this.HomeAssistantApplication.UserOptions.SynchronizePublicEvents = false;
+                        if (tasks == true)
+                        {
+                            this.HomeAssistantApplication.UserOptions.SynchronizeTasks = false;
+                        }
+                        else
+                        {
+                            this.HomeAssistantApplication.UserOptions.SynchronizePublicEvents = false;
+                        }
 
                         return false;
 

@@ -38,7 +38,7 @@ namespace HomeAssistant.Tests
 		/// <summary>
 		/// What the native stand-ins write on standard error while the action runs.
 		/// </summary>
-		private static string Heard(Action action)
+		internal static string Heard(Action action)
 		{
 			string file = Path.GetTempFileName();
 			using (FileStream capture = new FileStream(file, FileMode.Open, FileAccess.Write))
