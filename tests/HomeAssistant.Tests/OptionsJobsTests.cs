@@ -35,11 +35,6 @@ namespace HomeAssistant.Tests
 			dialog.ValidateChildren();
 		}
 
-		private static T Get<T>(UserOptionsControl control, string name)
-		{
-			return BehindTheChecks.Field<T>(control, name);
-		}
-
 		private static string TaskFile
 		{
 			get { return Path.Combine(TaskSchedulerService.Scheduler.TasksFolder, "WinReminders Reminder Schedule for " + Environment.UserName + ".job"); }
@@ -55,11 +50,11 @@ namespace HomeAssistant.Tests
 				{
 					OnTab(dialog, "Reminders", delegate(UserOptionsControl control)
 					{
-						Get<CheckBox>(control, "checkBoxScheduleReminders").Checked = true;
-						Get<ComboBox>(control, "comboBoxScheduleReminders").SelectedValue = TaskTimeTrigger.Weekly;
-						Get<TextBox>(control, "textBoxWeeks").Text = "2";
-						Get<CheckBox>(control, "checkBoxSaturday").Checked = false;
-						Get<CheckBox>(control, "checkBoxSunday").Checked = false;
+						BehindTheChecks.Field<CheckBox>(control, "checkBoxScheduleReminders").Checked = true;
+						BehindTheChecks.Field<ComboBox>(control, "comboBoxScheduleReminders").SelectedValue = TaskTimeTrigger.Weekly;
+						BehindTheChecks.Field<TextBox>(control, "textBoxWeeks").Text = "2";
+						BehindTheChecks.Field<CheckBox>(control, "checkBoxSaturday").Checked = false;
+						BehindTheChecks.Field<CheckBox>(control, "checkBoxSunday").Checked = false;
 					});
 					Dialogs.Press("OK")(dialog);
 				}))
@@ -74,7 +69,7 @@ namespace HomeAssistant.Tests
 
 				using (new Dialogs(delegate(Form dialog)
 				{
-					OnTab(dialog, "Reminders", control => Get<CheckBox>(control, "checkBoxScheduleReminders").Checked = false);
+					OnTab(dialog, "Reminders", control => BehindTheChecks.Field<CheckBox>(control, "checkBoxScheduleReminders").Checked = false);
 					Dialogs.Press("OK")(dialog);
 				}))
 				{
@@ -94,9 +89,9 @@ namespace HomeAssistant.Tests
 				{
 					Action<Form> change = delegate(Form dialog)
 					{
-						OnTab(dialog, "Sounds", control => Get<CheckBox>(control, "checkBoxAudibleReminders").Checked = false);
-						OnTab(dialog, "Events", control => Get<CheckBox>(control, "checkBoxDisplayBoldEvents").Checked = false);
-						OnTab(dialog, "General", control => Get<ComboBox>(control, "comboBoxApplicationTheme").SelectedValue = ApplicationAppearance.Office2002);
+						OnTab(dialog, "Sounds", control => BehindTheChecks.Field<CheckBox>(control, "checkBoxAudibleReminders").Checked = false);
+						OnTab(dialog, "Events", control => BehindTheChecks.Field<CheckBox>(control, "checkBoxDisplayBoldEvents").Checked = false);
+						OnTab(dialog, "General", control => BehindTheChecks.Field<ComboBox>(control, "comboBoxApplicationTheme").SelectedValue = ApplicationAppearance.Office2002);
 					};
 					using (new Dialogs(delegate(Form dialog) { change(dialog); Dialogs.Press("Cancel")(dialog); }))
 					{
@@ -138,8 +133,8 @@ namespace HomeAssistant.Tests
 					{
 						OnTab(dialog, "Network", delegate(UserOptionsControl control)
 						{
-							Get<CheckBox>(control, "checkBoxSynchronizeEventsToNetwork").Checked = true;
-							Get<TextBox>(control, "textBoxEventsNetworkLocation").Text = events;
+							BehindTheChecks.Field<CheckBox>(control, "checkBoxSynchronizeEventsToNetwork").Checked = true;
+							BehindTheChecks.Field<TextBox>(control, "textBoxEventsNetworkLocation").Text = events;
 						});
 						Dialogs.Press("OK")(dialog);
 					}, Dialogs.Press("Yes"), Dialogs.Remember(messages)))
@@ -153,11 +148,11 @@ namespace HomeAssistant.Tests
 					{
 						OnTab(dialog, "Network", delegate(UserOptionsControl control)
 						{
-							Get<CheckBox>(control, "checkBoxSynchronizeTasksToNetwork").Checked = true;
-							Get<TextBox>(control, "textBoxTasksNetworkLocation").Text = Path.Combine(stores.Folder, "missing");
+							BehindTheChecks.Field<CheckBox>(control, "checkBoxSynchronizeTasksToNetwork").Checked = true;
+							BehindTheChecks.Field<TextBox>(control, "textBoxTasksNetworkLocation").Text = Path.Combine(stores.Folder, "missing");
 						});
 						Dialogs.Press("OK")(dialog);
-						OnTab(dialog, "Network", control => Get<TextBox>(control, "textBoxTasksNetworkLocation").Text = tasks);
+						OnTab(dialog, "Network", control => BehindTheChecks.Field<TextBox>(control, "textBoxTasksNetworkLocation").Text = tasks);
 						Dialogs.Press("OK")(dialog);
 						stillOpen = dialog.Visible;
 						synchronizeEvents = options.SynchronizePublicEvents;
@@ -190,12 +185,12 @@ namespace HomeAssistant.Tests
 				{
 					using (new Dialogs(delegate(Form dialog)
 					{
-						OnTab(dialog, "Sounds", control => Get<RadioButton>(control, "radioButtonPlaySystemNotification").Checked = true);
+						OnTab(dialog, "Sounds", control => BehindTheChecks.Field<RadioButton>(control, "radioButtonPlaySystemNotification").Checked = true);
 						BehindTheChecks.All<Button>(dialog).First(button => button.Text.Replace("&", "") == "Test Sound" && button.Enabled).PerformClick();
 						OnTab(dialog, "Sounds", delegate(UserOptionsControl control)
 						{
-							Get<RadioButton>(control, "radioButtonPlaySoundFile").Checked = true;
-							Get<TextBox>(control, "textBoxSoundFileText").Text = soundFile;
+							BehindTheChecks.Field<RadioButton>(control, "radioButtonPlaySoundFile").Checked = true;
+							BehindTheChecks.Field<TextBox>(control, "textBoxSoundFileText").Text = soundFile;
 						});
 						BehindTheChecks.All<Button>(dialog).Last(button => button.Text.Replace("&", "") == "Test Sound").PerformClick();
 						Ui.Button(dialog, "Volume...").PerformClick();

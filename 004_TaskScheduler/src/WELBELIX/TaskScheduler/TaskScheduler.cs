@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text;
 
 namespace WELBELIX.TaskScheduler {
@@ -46,13 +47,7 @@ namespace WELBELIX.TaskScheduler {
 		private static string WeekDays(IReminderScheduleOptions options) {
 			bool[] ticked = {options.Monday, options.Tuesday, options.Wednesday, options.Thursday, options.Friday, options.Saturday, options.Sunday};
 			string[] names = {"Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday", "Sunday"};
-			StringBuilder days = new StringBuilder();
-			for (int i = 0; i < names.Length; i++) {
-				if (ticked[i]) {
-					days.Append(days.Length == 0 ? names[i] : "," + names[i]);
-				}
-			}
-			return days.ToString();
+			return string.Join(",", names.Where((name, day) => ticked[day]).ToArray());
 		}
 	}
 }
