@@ -316,7 +316,7 @@ namespace HomeAssistant
 			if (HomeAssistantApplication.IsDirty){
 				DialogResult	result		= MessageBox.Show("Do you wish to discard the changes you made?", ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				if (result == DialogResult.No){
-					return LoadResult.LoadAborted;
+					return LoadResult.None;
 				}
 			}
 			return HomeAssistantApplication.LoadEvents();

@@ -660,7 +660,7 @@ namespace HomeAssistantControls
 
 		/// <summary>
 		/// Picks the day an event is filed and bolded under. Overdue events sit on their previous
-		/// occurrence, all others on their next one. Every EventDates key comes from here, so
+		/// occurrence (a one-off on its own date), all others on their next one. Every EventDates key comes from here, so
 		/// Before and After hooks must call it the same way to find the same bucket.
 		/// </summary>
 		private DateTime GetCalendarDateForEvent(IEvent eventObject)
@@ -669,7 +669,7 @@ namespace HomeAssistantControls
 			IEventSchedule eventSchedule = (IEventSchedule)eventObject;
 			if (eventStatus.IsOverdue)
 			{
-				return eventSchedule.PreviousDate;
+				return eventSchedule.IsRecurring ? eventSchedule.PreviousDate : eventSchedule.ReferenceDate;
 			}
 			else
 			{

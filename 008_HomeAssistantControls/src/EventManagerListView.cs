@@ -117,10 +117,10 @@ namespace HomeAssistantControls
             var currentEventStatus = (IEventStatus) persistableObject;
 
             // An overdue event shows the date it was missed under "Next Date", not the upcoming
-            // one.
+            // one: a recurring event's previous date, a one-off's own date.
             if (currentEventStatus.IsOverdue)
             {
-                listViewItem.SubItems.Add(currentEventSchedule.PreviousDate.ToShortDateString());
+                listViewItem.SubItems.Add((currentEventSchedule.IsRecurring ? currentEventSchedule.PreviousDate : currentEventSchedule.ReferenceDate).ToShortDateString());
             }
             else
             {

@@ -90,6 +90,7 @@ namespace HomeAssistantControls
 			this.buttonClose.Size = new System.Drawing.Size(80, 24);
 			this.buttonClose.TabIndex = 5;
 			this.buttonClose.Text = "Close";
+			this.buttonClose.Click += new System.EventHandler(this.buttonClose_Click);
 			// 
 			// buttonHelp
 			// 
@@ -135,6 +136,15 @@ namespace HomeAssistantControls
 			button.TabIndex = tabIndex;
 			button.Text = text;
 			button.Click += click;
+		}
+
+		/// <summary>
+		/// Closes the window both as a dialog and as the start-up reminders window, which runs
+		/// without one.
+		/// </summary>
+		private void buttonClose_Click(object sender, System.EventArgs e)
+		{
+			this.Close();
 		}
 
 		protected override void BindEventViewerControl()

@@ -51,7 +51,7 @@ namespace HomeAssistantControls
             listViewItem.SubItems.Add(((IEvent) persistableObject).Manager.SingularLabel);
             if (((IEventStatus) persistableObject).IsOverdue)
             {
-                listViewItem.SubItems.Add(currentEventSchedule.PreviousDate.ToShortDateString());
+                listViewItem.SubItems.Add((currentEventSchedule.IsRecurring ? currentEventSchedule.PreviousDate : currentEventSchedule.ReferenceDate).ToShortDateString());
                 listViewItem.ForeColor = System.Drawing.Color.FromArgb(UserInterfaceOptions.OverdueEventForeColor);
             }
             else

@@ -10,6 +10,7 @@ namespace HomeAssistantLibrary
 		FailedNetworkOnly,
 		NewerVersion,
 		Succeeded,
-		NetworkFileMissing
+		NetworkFileMissing,
+		None
 	}
 }

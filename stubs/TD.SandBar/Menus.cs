@@ -129,6 +129,9 @@ namespace TD.SandBar
 			if (menu != null)
 			{
 				m_contextMenus[control] = menu;
+				// An empty menu of its own keeps a control (e.g. mono's MonthCalendar) from
+				// showing its built-in one instead.
+				control.ContextMenu = new ContextMenu();
 				control.MouseUp += Control_MouseUp;
 			}
 		}
@@ -136,7 +139,8 @@ namespace TD.SandBar
 		private void Control_MouseUp(object sender, MouseEventArgs e)
 		{
 			MenuBarItem menu;
-			if (e.Button == MouseButtons.Right && m_contextMenus.TryGetValue((Control)sender, out menu))
+			// A click that closed its window leaves nothing to show the menu on.
+			if (e.Button == MouseButtons.Right && !((Control)sender).IsDisposed && m_contextMenus.TryGetValue((Control)sender, out menu))
 			{
 				menu.OnBeforePopup();
 				// Lays the items out, so that the drop-down finds its (never shown) owner bar.

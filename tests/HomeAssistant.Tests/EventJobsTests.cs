@@ -249,6 +249,59 @@ namespace HomeAssistant.Tests
 		}
 
 		[Fact]
+		public void OpenEventsKeepsTheChangesQuietlyWhenTheyAreNotDiscarded()
+		{
+			using (Stores stores = new Stores())
+			{
+				HomeAssistantApplication application = stores.NewApplication();
+				using (HomeAssistantMainForm form = Ui.MainForm(application))
+				{
+					AddEvent(application, EventManagerType.Meetings, "Party", 3);
+					// No further message box may follow the answer.
+					using (new Dialogs(Dialogs.Press("No")))
+					{
+						Ui.Menu(form, "File", "Open Events");
+					}
+					Assert.Equal("Party", application.GetManager(EventManagerType.Meetings)[0].Label);
+				}
+			}
+		}
+
+		[Fact]
+		public void AnOverdueOneOffEventShowsAndIsFiledOnItsOwnDate()
+		{
+			using (Stores stores = new Stores())
+			{
+				HomeAssistantApplication application = stores.NewApplication();
+				using (HomeAssistantMainForm form = Ui.MainForm(application))
+				{
+					DateTime day = DateTime.Today.AddDays(-3);
+					ShowCategory(form, "Miscellaneous");
+					AddEvent(application, EventManagerType.Others, "Missed", -3);
+					string[] reminded = null;
+					DateTime[] bold = null;
+					using (new Dialogs(delegate(Form reminders)
+						{
+							reminded = Ui.Column(BehindTheChecks.Find<EventViewerListView>(reminders), 2);
+							Ui.Button(reminders, "Close").PerformClick();
+						},
+						delegate(Form calendar)
+						{
+							bold = BehindTheChecks.Find<MonthCalendar>(calendar).BoldedDates;
+							Ui.Button(calendar, "Close").PerformClick();
+						}))
+					{
+						Ui.Menu(form, "File", "View Reminders...");
+						Ui.Menu(form, "Tools", "Calendar...");
+					}
+					Assert.Equal(new[] { day.ToShortDateString() }, Ui.Column(BehindTheChecks.Find<EventManagerListView>(form), 3));
+					Assert.Equal(new[] { day.ToShortDateString() }, reminded);
+					Assert.Equal(new[] { day }, bold);
+				}
+			}
+		}
+
+		[Fact]
 		public void RemindersWindowListsTheDueEventsToEditDeleteAndDismiss()
 		{
 			using (Stores stores = new Stores())

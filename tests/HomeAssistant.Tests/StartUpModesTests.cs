@@ -85,6 +85,32 @@ namespace HomeAssistant.Tests
 		}
 
 		[Fact]
+		public void TheStartUpRemindersWindowClosesAndTheMainWindowFollows()
+		{
+			using (Stores stores = new Stores())
+			{
+				HomeAssistantApplication application = NewApplication(stores, false);
+				AddDueEvent(application, "Water the plants");
+				HomeAssistantApplicationModel model = BehindTheChecks.NewModel(application);
+				BehindTheChecks.SetField(model, "m_isStartUp", true);
+				bool closedByItsButton = false;
+				using (new Dialogs(delegate(Form reminders)
+					{
+						Assert.False(reminders.Modal);
+						Ui.Button(reminders, "Close").PerformClick();
+						closedByItsButton = reminders.IsDisposed;
+						// Ends the window's own loop whatever the button did.
+						reminders.Dispose();
+					},
+					delegate(Form main) { Ui.Menu(main, "File", "Exit"); }))
+				{
+					Run(model, true, true);
+				}
+				Assert.True(closedByItsButton);
+			}
+		}
+
+		[Fact]
 		public void DeveloperModeAddsTheDeveloperColumns()
 		{
 			using (Stores stores = new Stores())
