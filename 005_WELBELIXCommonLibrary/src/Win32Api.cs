@@ -65,9 +65,6 @@ namespace WELBELIX.CommonLibrary
 		[DllImport("user32.dll")]
 		public static extern bool ScreenToClient(System.IntPtr hWnd, ref POINT point);
 
-		[DllImport("user32.dll")]
-		public static extern bool GetCursorPos(ref POINT point);
-
 		[StructLayout(LayoutKind.Sequential)]
 		public struct POINT
 		{

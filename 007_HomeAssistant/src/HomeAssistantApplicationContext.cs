@@ -52,6 +52,10 @@ namespace HomeAssistant
             // leaves the events prompt for the next close.
             if (TaskManagerForm != null && !e.Cancel)
             {
+                // The handler is detached first so it runs at most once per close. Every path that
+                // keeps the form open must re-attach it.
+                TaskManagerForm.Closing -= new CancelEventHandler(TaskManagerForm_Closing);
+
                 if (HomeAssistantMainForm != null)
                 {
                     //Hands over full control to HomeAssistantMainForm
@@ -61,9 +65,11 @@ namespace HomeAssistant
             
                 //Save events before closing if needed
                 SaveCloseResult result = ApplicationModel.SaveEvents(true);
-                // The user chose not to close, so the form stays open.
+                // The user chose not to close. The handler is re-attached because it was detached
+                // above, so the next close attempt is handled again, and the form stays open.
                 if (result == SaveCloseResult.CloseCanceled)
                 {
+                    TaskManagerForm.Closing += new CancelEventHandler(TaskManagerForm_Closing);
                     e.Cancel = true;
                     return;
                 }
@@ -81,6 +87,8 @@ namespace HomeAssistant
         {
             if (HomeAssistantMainForm != null)
             {
+                HomeAssistantMainForm.Closing += new CancelEventHandler(HomeAssistantMainForm_Closing);
+
                 // If the task manager is still open, it becomes MainForm so the application
                 // outlives the event window. Otherwise MainForm stays on this form, and closing it
                 // ends the application.

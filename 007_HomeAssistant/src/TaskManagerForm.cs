@@ -198,7 +198,6 @@ namespace HomeAssistant {
 					return;
 				}
 				else if (SaveCloseResult.Succeeded != saveResult
-					&& SaveCloseResult.Succeeded != saveResult
 					&& SaveCloseResult.SaveSkipped != saveResult) {
 					// Since the dialog wasn't displayed, we need to display the save result message manually,
 					// unless we saved successfully or canceled the operation.

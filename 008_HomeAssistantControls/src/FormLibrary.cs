@@ -452,7 +452,7 @@ namespace HomeAssistantControls
 			{
 				// Every getter here builds a fresh array on each call, so a caller can reorder or
 				// change the result without affecting other callers. The array order is the order
-				// offered to the user; here Hours comes before Minutes and None comes last.
+				// offered to the user; here None comes first and RuleBased last.
 				return new RecurrenceInterval[]{
 												   RecurrenceInterval.None,
 												   RecurrenceInterval.Daily,
@@ -583,8 +583,8 @@ namespace HomeAssistantControls
 		{
 			get
 			{
-				// None comes first, so January is at index 1 and December at index 12. Code that
-				// treats the array index as a month number depends on None staying in front.
+				// EveryMonth comes first, so January is at index 1 and December at index 12. Code that
+				// treats the array index as a month number depends on EveryMonth staying in front.
 				return new RuleMonthValue[]{
 											   RuleMonthValue.EveryMonth,
 											   RuleMonthValue.January,

@@ -131,7 +131,7 @@ namespace HomeAssistantControls
 			ITask taskObject = (ITask) persistableObject;
 
 			ListViewItemEx listViewItem = base.NewListViewItem(persistableObject);
-			listViewItem.ShouldDisplay = MeetsFilter(taskObject);
+			listViewItem.ShouldDisplay = HomeAssistantSupport.MeetsFilter(taskObject, TaskCompositeFilterSettings, ActiveFilter, FilterCategory);
 			if(listViewItem.ShouldDisplay == true)
 			{
 				listViewItem.SubItems.Add(taskObject.Category);
@@ -294,12 +294,82 @@ namespace HomeAssistantControls
 		}
 
 		/// <summary>
-		/// HomeAssistantSupport holds the filter rules; the composite category comparison there
-		/// ignores case on both sides.
+		/// Completion filters split at 100: CompletedTasks is 100 or more, IncompleteTasks is below
+		/// 100. Category matching uses ==, so it is exact and case-sensitive. Unlisted filter
+		/// values show every task.
 		/// </summary>
 		private bool MeetsFilter(ITask taskObject)
 		{
-			return HomeAssistantSupport.MeetsFilter(taskObject, TaskCompositeFilterSettings, ActiveFilter, FilterCategory);
+			switch(ActiveFilter)
+			{
+				case TaskFilter.CompletedTasks:
+					if (taskObject.PercentComplete>=100)
+						return true;
+					else
+						return false;
+
+				case TaskFilter.High:
+					if(taskObject.Priority ==  TaskPriority.High)
+						return true;
+					else
+						return false;
+
+				case TaskFilter.Low:
+					if(taskObject.Priority ==  TaskPriority.Low)
+						return true;
+					else
+						return false;
+				
+				case TaskFilter.None:
+					return true;
+
+				case TaskFilter.Normal:
+					if(taskObject.Priority ==  TaskPriority.Normal)
+						return true;
+					else
+						return false;
+
+				case TaskFilter.UberAlles:
+					if(taskObject.Priority==TaskPriority.UberAlles)
+						return true;
+					else
+						return false;
+
+				case TaskFilter.IncompleteTasks:
+					if(taskObject.PercentComplete < 100)
+						return true;
+					else
+						return false;
+
+				case TaskFilter.Category:
+					if(taskObject.Category == FilterCategory)
+						return true;
+					else
+						return false;
+
+				// A criterion that is switched off counts as met, and every enabled criterion must
+				// hold. Settings must have been supplied through SetCompositeFilterProperties
+				// before this filter is active.
+				case TaskFilter.Composite:
+					bool meetsCategory = false;
+					bool meetsPriority = false;
+					bool meetsPercentComplete = false;
+
+					if (this.TaskCompositeFilterSettings.FilterOnCategory == false | (this.TaskCompositeFilterSettings.FilterOnCategory == true && MeetsComparison(taskObject.Category, this.TaskCompositeFilterSettings.CategoryOperator, this.TaskCompositeFilterSettings.CategoryValueTokens)))
+						meetsCategory = true;
+					if (this.TaskCompositeFilterSettings.FilterOnPriority == false || (this.TaskCompositeFilterSettings.FilterOnPriority == true && MeetsComparison(taskObject.Priority, this.TaskCompositeFilterSettings.PriorityOperator, this.TaskCompositeFilterSettings.PriorityValue)))
+						meetsPriority = true;
+					if (this.TaskCompositeFilterSettings.FilterOnPercentComplete == false || (this.TaskCompositeFilterSettings.FilterOnPercentComplete == true && MeetsComparison(taskObject.PercentComplete, this.TaskCompositeFilterSettings.PercentCompleteOperator, this.TaskCompositeFilterSettings.PercentCompleteValue)))
+						meetsPercentComplete = true;
+
+					if(meetsCategory==true && meetsPriority==true && meetsPercentComplete==true)
+						return true;
+					else
+						return false;
+
+				default:
+					return true;
+			}
 		}
 
 		/// <summary>
@@ -308,7 +378,7 @@ namespace HomeAssistantControls
 		/// returns false and the second returns true. Ordering operators such as GreaterThan always
 		/// return false for strings.
 		/// </summary>
-		private bool MeetsComparison(string currentValue, FilterOperator filterOperator, ArrayList filterValues)
+		private bool MeetsComparison(string currentValue, FilterOperator filterOperator, IList filterValues)
 		{
 			switch(filterOperator)
 			{

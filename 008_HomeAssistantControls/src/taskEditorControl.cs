@@ -268,7 +268,7 @@ namespace HomeAssistantControls
 			// The combo's DataSource is bound to this control's PercentCompleteList property, so
 			// the list is read through the property getter and built on first use.
 			comboBoxPercentComplete.DataBindings.Add(new Binding("DataSource", this, "PercentCompleteList"));
-			// The typed or chosen value reaches the task through the Validating handlers below; the
+			// The typed or chosen value reaches the task through the Validating handlers above; the
 			// binding only shows it, so it cannot write an empty selection over typed text.
 			comboBoxPercentComplete.DataBindings.Add(new Binding("SelectedValue", TaskObject, "PercentComplete", true, DataSourceUpdateMode.Never));
 

@@ -6,6 +6,7 @@ namespace HomeAssistantLibrary {
 		FirstTimeInNoticePeriod,
 		EveryDayOfNoticePeriod,
 		OnlyOnTheActualDay,
-		UntilDismissedOrDeleted
+		UntilDismissedOrDeleted,
+		EveryDayUntilTheActualDay
 	}
 }

@@ -4,6 +4,7 @@ namespace HomeAssistantLibrary {
 	/// </summary>
 	public enum EventGroupingMethod {
 		ByCategory,
-		ByDueDate
+		ByDueDate,
+		ByCreationDate
 	}
 }

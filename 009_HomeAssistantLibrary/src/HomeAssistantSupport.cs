@@ -732,7 +732,7 @@ namespace HomeAssistantLibrary
 			{
 				return (new EventGroupingMethod[]
 				{
-					EventGroupingMethod.ByCategory,
+					EventGroupingMethod.ByCreationDate,
 					EventGroupingMethod.ByDueDate
 				});
 			}
@@ -745,7 +745,7 @@ namespace HomeAssistantLibrary
 			{
 				return (new TaskGroupingMethod[]
 				{
-					TaskGroupingMethod.ByCategory,
+					TaskGroupingMethod.ByCreationDate,
 					TaskGroupingMethod.ByPriority,
 					TaskGroupingMethod.ByTaskView
 				});
@@ -760,7 +760,7 @@ namespace HomeAssistantLibrary
 				return (new EmailSendFrequency[]
 				{
 					EmailSendFrequency.OnlyOnTheActualDay,
-					EmailSendFrequency.EveryDayOfNoticePeriod,
+					EmailSendFrequency.EveryDayUntilTheActualDay,
 					EmailSendFrequency.EveryDayOfNoticePeriod,
 					EmailSendFrequency.UntilDismissedOrDeleted
 				});

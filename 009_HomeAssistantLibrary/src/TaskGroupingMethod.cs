@@ -5,6 +5,7 @@ namespace HomeAssistantLibrary {
 	public enum TaskGroupingMethod {
 		ByCategory,
 		ByPriority,
-		ByTaskView
+		ByTaskView,
+		ByCreationDate
 	}
 }

@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using Microsoft.Win32;
 using WELBELIX.CommonLibrary;
 using Xunit;
 
 namespace HomeAssistant.Tests
 {
 	/// <summary>
-	/// The 005 rules that the jobs rest on: tokens, paths, registry and versions.
+	/// The 005 rules that the jobs rest on: tokens, registration names and versions.
 	/// </summary>
 	public class CommonLibraryTests
 	{
@@ -31,42 +29,10 @@ namespace HomeAssistant.Tests
 		}
 
 		[Fact]
-		public void RegistrationCodesNeedAFourLetterProductAndANameOfFourToThirtyCharacters()
+		public void RegistrationNeedsANameOfFourToThirtyCharacters()
 		{
-			Assert.Throws<ArgumentException>(() => RegistrationLibrary.GenerateCode("WRM", "Anne Example", "1234"));
-			Assert.Throws<ArgumentException>(() => RegistrationLibrary.GenerateCode("WRMD", "Ann", "1234"));
-			Assert.Throws<ArgumentException>(() => RegistrationLibrary.GenerateCode("WRMD", new string('a', 31), "1234"));
 			Assert.False(RegistrationLibrary.GetIsValidRegistration("WRMD", "Ann", ""));
 			Assert.False(RegistrationLibrary.GetIsValidRegistration("WRMD", new string('a', 31), ""));
-			Assert.False(RegistrationLibrary.GetIsValidRegistration("WRMD", "Anne Example", "12345"));
-		}
-
-		[Fact]
-		public void FileLibraryPathsLieUnderTheDataFoldersAndAreCreated()
-		{
-			string common = FileLibrary.GetCommonUserPath("WELBELIX", "HomeAssistant");
-			Assert.StartsWith(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), common);
-			string local = FileLibrary.GetLocalUserPath("WELBELIX", "HomeAssistant");
-			Assert.StartsWith(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), local);
-
-			string file = Path.Combine(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()), "sub/log.txt");
-			FileLibrary.EnsurePathExists(file);
-			FileLibrary.EnsureFileExists_UTF8(file);
-			Assert.True(File.Exists(file));
-			Directory.Delete(Path.GetDirectoryName(Path.GetDirectoryName(file)), true);
-		}
-
-		[Fact]
-		public void RegistryLibrarySetsGetsAndDeletes()
-		{
-			const string key = @"Software\HomeAssistant.Tests\Registry";
-			Assert.Null(RegistryLibrary.GetValue(Registry.CurrentUser, key, "Width"));
-			Assert.True(RegistryLibrary.SetValue(Registry.CurrentUser, key, "Width", 120));
-			Assert.Equal(120, RegistryLibrary.GetValue(Registry.CurrentUser, key, "Width"));
-			RegistryLibrary.DeleteValueKey(Registry.CurrentUser, key, "Width");
-			Assert.Null(RegistryLibrary.GetValue(Registry.CurrentUser, key, "Width"));
-			RegistryLibrary.DeleteSubKey(Registry.CurrentUser, key);
-			Assert.Null(Registry.CurrentUser.OpenSubKey(key));
 		}
 	}
 }

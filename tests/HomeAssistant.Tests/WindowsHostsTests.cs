@@ -95,44 +95,65 @@ namespace HomeAssistant.Tests
 			}
 		}
 
+		private static void ClearRegistration(UserOptions options)
+		{
+			foreach (Microsoft.Win32.RegistryKey root in new[] { Microsoft.Win32.Registry.LocalMachine, Microsoft.Win32.Registry.CurrentUser })
+			{
+				RegistryLibrary.DeleteValueKey(root, options.RegistrySettingsLocation, "UserName");
+				RegistryLibrary.DeleteValueKey(root, options.RegistrySettingsLocation, "RegCode");
+			}
+		}
+
 		[Fact]
 		public void RegistrationStatusFollowsTheTypingOkKeepsAndCancelRestores()
 		{
 			using (Stores stores = new Stores())
 			{
 				HomeAssistantApplication application = stores.NewApplication();
-				((UserOptions)application.UserOptions).UserName = "Original User";
-				using (HomeAssistantMainForm form = Ui.MainForm(application))
+				UserOptions options = (UserOptions)application.UserOptions;
+				// A settings key with no user name: the program's own default name and its status stand.
+				ClearRegistration(options);
+				string defaultName = options.UserName;
+				try
 				{
-					List<string> status = new List<string>();
-					Action<Form, string> type = delegate(Form dialog, string name)
+					using (HomeAssistantMainForm form = Ui.MainForm(application))
 					{
-						RegistrationControl fields = BehindTheChecks.Find<RegistrationControl>(dialog);
-						BehindTheChecks.Field<TextBox>(fields, "textBoxUserName").Text = name;
-						BehindTheChecks.Field<TextBox>(fields, "textBoxRegistrationCode").Text = "12345";
-						status.Add(BehindTheChecks.Field<TextBox>(fields, "textBoxRegistrationStatus").Text);
-						dialog.ValidateChildren();
-					};
-					string help = null;
-					using (new Dialogs(delegate(Form dialog)
-					{
-						type(dialog, "Ann");
-						help = Heard(delegate { Dialogs.Press("Help")(dialog); });
-						Dialogs.Press("Cancel")(dialog);
-					}))
-					{
-						Ui.Menu(form, "Help", "Registration...");
-					}
-					Assert.Equal("Original User", ((UserOptions)application.UserOptions).UserName);
-					Assert.Contains(@"HtmlHelp: WinReminders.chm command 0 topic html\EnterRegistrationForm.html", help);
+						List<string> status = new List<string>();
+						Action<Form> type = delegate(Form dialog)
+						{
+							RegistrationControl fields = BehindTheChecks.Find<RegistrationControl>(dialog);
+							status.Add(BehindTheChecks.Field<TextBox>(fields, "textBoxRegistrationStatus").Text);
+							BehindTheChecks.Field<TextBox>(fields, "textBoxUserName").Text = "Anne Example";
+							BehindTheChecks.Field<TextBox>(fields, "textBoxRegistrationCode").Text = "12345";
+							status.Add(BehindTheChecks.Field<TextBox>(fields, "textBoxRegistrationStatus").Text);
+							dialog.ValidateChildren();
+						};
+						string help = null;
+						using (new Dialogs(delegate(Form dialog)
+						{
+							type(dialog);
+							help = Heard(delegate { Dialogs.Press("Help")(dialog); });
+							Dialogs.Press("Cancel")(dialog);
+						}))
+						{
+							Ui.Menu(form, "Help", "Registration...");
+						}
+						Assert.Equal(defaultName, options.UserName);
+						Assert.Contains(@"HtmlHelp: WinReminders.chm command 0 topic html\EnterRegistrationForm.html", help);
 
-					using (new Dialogs(delegate(Form dialog) { type(dialog, "Anne Example"); Dialogs.Press("OK")(dialog); }))
-					{
-						Ui.Menu(form, "Help", "Registration...");
+						using (new Dialogs(delegate(Form dialog) { type(dialog); Dialogs.Press("OK")(dialog); }))
+						{
+							Ui.Menu(form, "Help", "Registration...");
+						}
+						Assert.Equal("Anne Example", options.UserName);
+						Assert.Equal("12345", options.RegCode);
+						Assert.NotEqual("Invalid registration. Evaluation expired.", status[0]);
+						Assert.Equal(new[] { status[0], "Invalid registration. Evaluation expired.", status[0], "Invalid registration. Evaluation expired." }, status);
 					}
-					Assert.Equal("Anne Example", ((UserOptions)application.UserOptions).UserName);
-					Assert.Equal("12345", ((UserOptions)application.UserOptions).RegCode);
-					Assert.Equal(new[] { "Invalid registration. Evaluation expired.", "Invalid registration. Evaluation expired." }, status);
+				}
+				finally
+				{
+					ClearRegistration(options);
 				}
 			}
 		}
@@ -186,7 +207,7 @@ namespace HomeAssistant.Tests
 					Ui.Menu(form, "Help", "About");
 				}
 				Assert.Contains("Build 1.8.11.0", labels);
-				Assert.StartsWith("Welcome to WinReminders", welcome);
+				Assert.StartsWith("Welcome\n\nThis program keeps your events", welcome);
 				Assert.Contains(@"topic html\LicenseAgreement.html", licence);
 			}
 		}

@@ -32,8 +32,6 @@ namespace WELBELIX.CommonLibrary.Icons
 		public Icon CloseIcon { get { return Blank(32); } }
 		public Icon CloseIcon_16 { get { return Blank(16); } }
 		public Icon CloseIcon_16_256 { get { return Blank(16); } }
-		public Icon CloseIcon_24 { get { return Blank(24); } }
-		public Icon CloseIcon_24_256 { get { return Blank(24); } }
 		public Icon CloseIcon_256 { get { return Blank(32); } }
 		public Icon CopyIcon_16 { get { return Blank(16); } }
 		public Icon CopyIcon_16_256 { get { return Blank(16); } }
@@ -67,30 +65,9 @@ namespace WELBELIX.CommonLibrary.Icons
 		public Icon NewIcon_16 { get { return Blank(16); } }
 		public Icon NewIcon_16_256 { get { return Blank(16); } }
 		public Icon NewIcon_256 { get { return Blank(32); } }
-		public Icon NextIcon { get { return Blank(32); } }
-		public Icon NextIcon_16 { get { return Blank(16); } }
-		public Icon NextIcon_16_256 { get { return Blank(16); } }
-		public Icon NextIcon_24 { get { return Blank(24); } }
-		public Icon NextIcon_24_256 { get { return Blank(24); } }
-		public Icon NextIcon_256 { get { return Blank(32); } }
-		public Icon OptionsIcon { get { return Blank(32); } }
 		public Icon OptionsIcon_16 { get { return Blank(16); } }
-		public Icon OptionsIcon_16_256 { get { return Blank(16); } }
-		public Icon OptionsIcon_24 { get { return Blank(24); } }
-		public Icon OptionsIcon_24_256 { get { return Blank(24); } }
-		public Icon OptionsIcon_256 { get { return Blank(32); } }
-		public Icon PreviousIcon { get { return Blank(32); } }
-		public Icon PreviousIcon_16 { get { return Blank(16); } }
-		public Icon PreviousIcon_16_256 { get { return Blank(16); } }
-		public Icon PreviousIcon_24 { get { return Blank(24); } }
-		public Icon PreviousIcon_24_256 { get { return Blank(24); } }
-		public Icon PreviousIcon_256 { get { return Blank(32); } }
-		public Icon PrintIcon { get { return Blank(32); } }
 		public Icon PrintIcon_16 { get { return Blank(16); } }
 		public Icon PrintIcon_16_256 { get { return Blank(16); } }
-		public Icon PrintIcon_24 { get { return Blank(24); } }
-		public Icon PrintIcon_24_256 { get { return Blank(24); } }
-		public Icon PrintIcon_256 { get { return Blank(32); } }
 		public Icon PropertiesIcon { get { return Blank(32); } }
 		public Icon PropertiesIcon_16 { get { return Blank(16); } }
 		public Icon PropertiesIcon_16_256 { get { return Blank(16); } }
