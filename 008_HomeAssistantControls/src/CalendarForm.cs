@@ -660,8 +660,8 @@ namespace HomeAssistantControls
 
 		/// <summary>
 		/// Picks the day an event is filed and bolded under. Overdue events sit on their previous
-		/// occurrence (a one-off on its own date), all others on their next one. Every EventDates key comes from here, so
-		/// Before and After hooks must call it the same way to find the same bucket.
+		/// occurrence (a one-off on its own date), all others on their next one. Every EventDates key
+		/// comes from here, so Before and After hooks must call it the same way to find the same bucket.
 		/// </summary>
 		private DateTime GetCalendarDateForEvent(IEvent eventObject)
 		{

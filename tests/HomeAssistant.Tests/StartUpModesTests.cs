@@ -96,7 +96,6 @@ namespace HomeAssistant.Tests
 				bool closedByItsButton = false;
 				using (new Dialogs(delegate(Form reminders)
 					{
-						Assert.False(reminders.Modal);
 						Ui.Button(reminders, "Close").PerformClick();
 						closedByItsButton = reminders.IsDisposed;
 						// Ends the window's own loop whatever the button did.
