@@ -66,10 +66,21 @@ namespace WELBELIX.CommonLibrary
 
 			System.Windows.Forms.DialogResult result;
 
-			// An empty version text means the download failed, not that no version exists.
+			bool isNewer = false;
+			try
+			{
+				if (newVersion != string.Empty)
+					isNewer = IsNewerVersion(newVersion, currentVersion);
+			}
+			catch
+			{
+				newVersion = string.Empty;
+			}
+
+			// An empty version text means the download failed or could not be parsed, not that no version exists.
 			if (newVersion != string.Empty)
 			{
-				if (IsNewerVersion(newVersion, currentVersion))
+				if (isNewer)
 				{
 					result = System.Windows.Forms.MessageBox.Show("A newer version of " + applicationName + " is available. Would you like to download it now?" +
 						System.Environment.NewLine + System.Environment.NewLine + "Your version: " + currentVersion + ". New version: " + newVersion + "." +

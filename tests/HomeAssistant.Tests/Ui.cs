@@ -38,7 +38,8 @@ namespace HomeAssistant.Tests
 						open.Close();
 					}
 				}
-				Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Visible && !m_answered.Contains(form));
+				// A progress window closes by itself and is no dialog to answer.
+				Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Visible && !m_answered.Contains(form) && !(form is WELBELIX.CommonLibrary.Windows.Forms.Forms.ModelessProgressForm));
 				if (dialog != null && m_steps.Count > 0)
 				{
 					m_answered.Add(dialog);

@@ -256,6 +256,11 @@ namespace HomeAssistant.Tests
 					{
 						FormsInternetLibrary.CheckForNewVersion(site.Address, "latest_version.txt", "update_info.txt", "1.8.11.0", "WinReminders", site.Address + "download.html", owner);
 					}
+					files["latest_version.txt"] = "<html>Page not found</html>";
+					using (new Dialogs(Dialogs.Remember(answers)))
+					{
+						FormsInternetLibrary.CheckForNewVersion(site.Address, "latest_version.txt", "update_info.txt", "1.8.11.0", "WinReminders", site.Address + "download.html", owner);
+					}
 				}
 				using (new Dialogs(Dialogs.Remember(answers)))
 				{
@@ -265,6 +270,7 @@ namespace HomeAssistant.Tests
 				Assert.Contains("Update description: A new calendar.", answers[0]);
 				Assert.Contains("You have the latest version of WinReminders.", answers[1]);
 				Assert.Contains("Check for updates failed.", answers[2]);
+				Assert.Contains("Check for updates failed.", answers[3]);
 			}
 		}
 

@@ -46,8 +46,8 @@ namespace WELBELIX.CommonLibrary.Windows.Forms.Libraries
 			Application.DoEvents();
 			System.Threading.Thread.Sleep(1000);
 		
-			// An empty serverVersion is treated below as a failed check. updateInfo is shown as it
-			// is, even when empty.
+			// An empty serverVersion, or one that is no version, is treated below as a failed
+			// check. updateInfo is shown as it is, even when empty.
 			string serverVersion = InternetLibrary.ReadTextFromFileFromWeb(productURL, versionFileName);
 			string updateInfo = InternetLibrary.ReadTextFromFileFromWeb(productURL, updateInfoFileName);
 
@@ -57,10 +57,20 @@ namespace WELBELIX.CommonLibrary.Windows.Forms.Libraries
 			connectingToInternetForm = null;
 
 			DialogResult mbResult;
+			bool isNewer = false;
+			try
+			{
+				if (serverVersion!="")
+					isNewer = RegistrationLibrary.IsNewerVersion(serverVersion, currentVersion);
+			}
+			catch
+			{
+				serverVersion = "";
+			}
 		
 			if (serverVersion!="")
 			{
-				if (RegistrationLibrary.IsNewerVersion(serverVersion, currentVersion)==true)
+				if (isNewer==true)
 				{
 					string updateDownload = "A newer version of "+applicationName+" is available. Would you like to download it now?";
 					mbResult = MessageBox.Show(updateDownload+"\r\n\r\nYour version: "+currentVersion+". New version: "+serverVersion+".\r\n\r\nUpdate description: "+updateInfo, "Check for updates", 
