@@ -59,7 +59,7 @@ namespace WELBELIX.CommonLibrary
         {
             // A bare file name yields an empty directory name. A root path yields null.
             string path = Path.GetDirectoryName(fileName);
-            if(! Directory.Exists(path))
+            if(! string.IsNullOrEmpty(path) && ! Directory.Exists(path))
             {
                 // CreateDirectory also creates any missing parent folders. It does nothing if the
                 // folder already exists.
@@ -325,7 +325,7 @@ namespace WELBELIX.CommonLibrary
         /// </summary>
         public static void ReadFileBytes(string fileName, out byte[] fileData, out int bytesRead)
         {
-            FileStream stream = new FileStream(fileName, FileMode.Open);
+            FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
             fileData = new byte[stream.Length];
             // The cast limits this to files under 2 GB.
             bytesRead = stream.Read(fileData, 0, (int)stream.Length);
