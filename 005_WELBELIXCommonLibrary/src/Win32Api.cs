@@ -12,7 +12,7 @@ namespace WELBELIX.CommonLibrary
 		[DllImport ("kernel32.dll")]
 		public static extern int QueryPerformanceFrequency(out long frequency);
 
-		[DllImport("winmm.dll", CharSet=CharSet.Ansi)]
+		[DllImport("winmm.dll", EntryPoint="sndPlaySoundA", CharSet=CharSet.Ansi)]
 		private static extern bool PlaySound(byte [] wfname, int fuSound);
 
 		[DllImport("winmm.dll", CharSet=CharSet.Ansi)]
@@ -95,7 +95,7 @@ namespace WELBELIX.CommonLibrary
 		public static void PlayWavFile(string fileName)
 		{
 			byte [] lpszBuf = new byte [256];                                
-			lpszBuf = System.Text.Encoding.ASCII.GetBytes(fileName);
+			lpszBuf = System.Text.Encoding.Default.GetBytes(fileName + "\0");
 			PlaySound(lpszBuf, SoundFlags.SND_ASYNC);
 
 		}

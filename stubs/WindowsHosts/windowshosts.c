@@ -15,14 +15,17 @@ int HtmlHelp(int owner, const char *helpFile, int command, const char *data)
 	return 1;
 }
 
-/* PlaySound: the sound's file or system alias name, read up to its end or its first unprintable byte. */
-int PlaySound(const unsigned char *sound, void *module, unsigned int flags)
+/* PlaySound: the sound's system alias name. */
+int PlaySound(const char *sound, void *module, unsigned int flags)
 {
-	int length = 0;
-	while (sound[length] >= ' ' && sound[length] < 127)
-		length++;
-	fprintf(stderr, "PlaySound: %.*s\n", length, sound);
+	fprintf(stderr, "PlaySound: %s\n", sound);
 	return 1;
+}
+
+/* sndPlaySoundA: the sound's file name. */
+int sndPlaySoundA(const char *sound, unsigned int flags)
+{
+	return PlaySound(sound, 0, flags);
 }
 
 int IsIconic(void *window)
