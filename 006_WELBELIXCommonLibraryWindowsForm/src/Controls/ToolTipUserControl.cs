@@ -39,6 +39,8 @@ namespace WELBELIX.CommonLibrary.Windows.Forms.Controls
                 // Unhooking the handler makes the timer act once, because it never raises Tick
                 // here again.
                 TipTimer.Tick -= TipTimer_Tick;
+                TipTimer.Stop();
+                TipTimer.Dispose();
                 TipTimer = null;
 				CanShowNextTip = true;
 			}
