@@ -70,10 +70,14 @@ namespace HomeAssistantControls
 		private void CustomToolTipForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			// Unhooks the handlers so a timer tick that fires during or after closing does not
-			// call Close again.
+			// call Close again, then stops and releases the timers.
 			this.Activated -= CustomToolTipForm_Activated;
 			this.CloseTimer.Tick -= CloseTimer_Tick;
 			this.CountDownTimer.Tick -= CountDownTimer_Tick;
+			this.CloseTimer.Stop();
+			this.CountDownTimer.Stop();
+			this.CloseTimer.Dispose();
+			this.CountDownTimer.Dispose();
 		}
 		#endregion
 		#region Private Methods

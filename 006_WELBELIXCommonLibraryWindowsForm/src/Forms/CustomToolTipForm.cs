@@ -131,10 +131,14 @@ namespace WELBELIX.CommonLibrary.Windows.Forms.Forms
 		private void CustomToolTipForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			// Unhooks the handlers so a tick already in the message queue cannot act on the
-			// closing form; the timers themselves are not stopped here.
+			// closing form, then stops and releases the timers.
 			this.Activated -= new EventHandler(CustomToolTipForm_Activated);
 			CloseTimer.Tick -= new EventHandler(CloseTimer_Tick);
 			CountDownTimer.Tick -= new EventHandler(CountDownTimer_Tick);
+			CloseTimer.Stop();
+			CountDownTimer.Stop();
+			CloseTimer.Dispose();
+			CountDownTimer.Dispose();
 		}
 
 		#endregion
