@@ -144,6 +144,10 @@ namespace WELBELIX.CommonLibrary.Windows.Forms.Libraries
 			int maximumColumnWidth = e.MarginBounds.Width - (int)leftColumnCombinedWidth;
 			string label = StringLibrary.ReplaceNonPrintableCharacters(originalLabel, String.Empty);
 			SizeF labelSize = e.Graphics.MeasureString(label, bodyFont);
+			if (0 == label.Length)
+			{
+				return label;
+			}
 			// This estimates the fit from the average width per character. For example, a
 			// 40-character label measuring 600 wide gives 15 per character, and 450 / 15 = 30
 			// characters.
