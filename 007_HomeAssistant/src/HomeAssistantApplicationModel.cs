@@ -604,8 +604,8 @@ namespace HomeAssistant
 		private static bool WriteCurrentUser(string userName) {
 			BinaryWriter	streamOut			= null;
 			string			outputFile			= Path.Combine(FileLibrary.GetCommonUserPath("WELBELIX", "WinReminders 2005"), "user.nfo");
-			// Writes a temp file first, then copies it over the shared file in the finally block
-			// so the shared file is replaced in one step.
+			// Writes a temp file first, then copies it over the shared file once the write has
+			// completed so the shared file is replaced in one step.
 			string			tempOutputFile		= Path.GetTempFileName();
 
 			try {
@@ -613,15 +613,20 @@ namespace HomeAssistant
 				FileStream			fsOut		= new FileStream(tempOutputFile, FileMode.OpenOrCreate);
 				streamOut	= new BinaryWriter(fsOut);
 				streamOut.Write(userName);
+				streamOut.Close();
+				streamOut	= null;
+				File.Copy(tempOutputFile, outputFile, true);
 				return true;
 			} catch {
 				return false;
 			} finally {
-				if (streamOut != null) {
-					streamOut.Close();
+				try {
+					if (streamOut != null) {
+						streamOut.Close();
+					}
+					File.Delete(tempOutputFile);
+				} catch {
 				}
-				File.Copy(tempOutputFile, outputFile, true);
-				File.Delete(tempOutputFile);
 			}
 		}
 
