@@ -175,7 +175,7 @@ namespace HomeAssistant
 				// The build number goes into both the subject and the body, so a report still
 				// identifies the build if the user edits the body.
 				string url = @"mailto:" + HomeAssistantLibrary.HomeAssistantApplication.SupportEmailAddressStatic + 
-					@"subject=WinReminders Bug Report [Build " + 
+					@"?subject=WinReminders Bug Report [Build " + 
 					System.Reflection.Assembly.GetExecutingAssembly().GetName().Version + @"]" +
 					@"&body=Dear WinReminders Support Team,%0D%0D" + 
 					@"The following error occurred when running WinReminders on my system. I understand that none of the following information can or will be used for any other purpose than to improve the quality of the WinReminders software for all users. No personal information of any kind is included in this bug report.%0D%0D" +
