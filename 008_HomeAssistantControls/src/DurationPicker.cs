@@ -37,6 +37,11 @@ namespace HomeAssistantControls
 			if (disposing)
 			{
 				DisposeEvents();
+				if (m_timer != null)
+				{
+					StopTimer();
+					m_timer.Dispose();
+				}
 				if (components != null)
 					components.Dispose();
 			}
