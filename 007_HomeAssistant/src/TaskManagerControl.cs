@@ -205,7 +205,8 @@ namespace HomeAssistant
 
         private void listViewTasks_DoubleClick(object sender, System.EventArgs e)
         {
-            ExecuteEditCommand(false);
+            if (!((HomeAssistantLibrary.UserOptions)this.UserOptions).ReadOnlyMode)
+                ExecuteEditCommand(false);
         }
 
         private void listViewTasks_SaveShortCutPressed(object sender, System.EventArgs e)
@@ -215,17 +216,20 @@ namespace HomeAssistant
 
 	    private void listViewTasks_NewShortCutPressed(object sender, System.EventArgs e)
 	    {
-            ExecuteAddCommand();
+            if (!((HomeAssistantLibrary.UserOptions)this.UserOptions).ReadOnlyMode)
+                ExecuteAddCommand();
 	    }
 
 	    private void listViewTasks_EditShortCutPressed(object sender, System.EventArgs e)
 	    {
-            ExecuteEditCommand(false);
+            if (!((HomeAssistantLibrary.UserOptions)this.UserOptions).ReadOnlyMode)
+                ExecuteEditCommand(false);
 	    }
 
 	    private void listViewTasks_DeleteShortCutPressed(object sender, System.EventArgs e)
 	    {
-            ExecuteDeleteCommand(false);
+            if (!((HomeAssistantLibrary.UserOptions)this.UserOptions).ReadOnlyMode)
+                ExecuteDeleteCommand(false);
 	    }
 
         private void listViewTasks_SelectAllShortCutPressed(object sender, System.EventArgs e)

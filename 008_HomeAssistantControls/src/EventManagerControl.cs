@@ -208,6 +208,10 @@ namespace HomeAssistantControls
 		/// </summary>
 		private void listViewEvents_DoubleClick(object sender, EventArgs e)
 		{
+			if (((HomeAssistantLibrary.UserOptions)UserOptions).ReadOnlyMode == true)
+			{
+				return;
+			}
 			ExecuteEditCommand(false);
 		}
 
@@ -216,6 +220,10 @@ namespace HomeAssistantControls
 		/// </summary>
 		private void listViewEvents_NewShortCutPressed(object sender, EventArgs e)
 		{
+			if (((HomeAssistantLibrary.UserOptions)UserOptions).ReadOnlyMode == true)
+			{
+				return;
+			}
 			ExecuteAddCommand();
 		}
 
@@ -224,6 +232,10 @@ namespace HomeAssistantControls
 		/// </summary>
 		private void listViewEvents_EditShortCutPressed(object sender, EventArgs e)
 		{
+			if (((HomeAssistantLibrary.UserOptions)UserOptions).ReadOnlyMode == true)
+			{
+				return;
+			}
 			ExecuteEditCommand(false);
 		}
 
@@ -232,6 +244,10 @@ namespace HomeAssistantControls
 		/// </summary>
 		private void listViewEvents_DeleteShortCutPressed(object sender, EventArgs e)
 		{
+			if (((HomeAssistantLibrary.UserOptions)UserOptions).ReadOnlyMode == true)
+			{
+				return;
+			}
 			ExecuteDeleteCommand(false);
 		}
 

@@ -154,7 +154,8 @@ namespace HomeAssistantControls
 		
 		private void eventViewerControl_DeleteShortCutPressed(object sender, System.EventArgs e)
 		{
-			ExecuteDeleteCommand(false);
+			if (!((UserOptions)HomeAssistantApplication.UserOptions).ReadOnlyMode)
+				ExecuteDeleteCommand(false);
 		}
 
 		private void eventViewerControl_SelectAllShortCutPressed(object sender, System.EventArgs e)
