@@ -405,7 +405,7 @@ namespace HomeAssistantControls
 		{
 			PlayClickSound();
 
-			// The empty check also guards the lookup of item 0 below.
+			// An empty list has nothing to dismiss.
 			if (EventCollection.Count == 0)
 			{
 				return;
@@ -430,9 +430,13 @@ namespace HomeAssistantControls
 				}
 			}
 
-			// Only the first event's manager type is notified, and this must happen before Clear
-			// while item 0 still exists.
-			HomeAssistantApplication.NotifyEventsChanged(EventCollection[0].Manager.EventManagerType);
+			// Every supported manager type is notified because the events may belong to more than
+			// one manager; this happens before Clear.
+			EventManagerType[] managerTypes = HomeAssistantApplication.SupportedEventManagerTypes;
+			for (int index=0; index<managerTypes.GetLength(0); index++)
+			{
+				HomeAssistantApplication.NotifyEventsChanged(managerTypes[index]);
+			}
 			EventCollection.Clear();
 			eventViewerControl.RefreshControl();
 			UpdateControlStatus();
