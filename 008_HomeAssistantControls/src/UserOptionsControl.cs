@@ -1842,8 +1842,9 @@ namespace HomeAssistantControls
 		private void buttonTestSystemSound_Click(object sender, System.EventArgs e)
 		{
 			// SelectedValue is the sound's key string taken from SystemSoundsList. It is null if
-			// nothing is selected, in which case ToString throws.
-			MultimediaLibrary.PlaySystemSound(comboBoxSystemSounds.SelectedValue.ToString());
+			// nothing is selected, in which case no sound is played.
+			if (comboBoxSystemSounds.SelectedValue != null)
+				MultimediaLibrary.PlaySystemSound(comboBoxSystemSounds.SelectedValue.ToString());
 		}
 
 		private void buttonBrowseForSoundFile_Click(object sender, System.EventArgs e)
