@@ -135,7 +135,7 @@ namespace HomeAssistantLibrary
 
 			// Adds a match for each further whole week left before the end. Example: Monday to
 			// Monday two weeks on counts 1 plus 2, so 3 Mondays. A negative gap truncates to 0.
-			double weeks = ((int)(endDateTime.Subtract(nextDay).Days / 7d));
+			double weeks = ((int)(endDateTime.Date.Subtract(nextDay.Date).Days / 7d));
 			runningTotal += (int)weeks;
 
 		}

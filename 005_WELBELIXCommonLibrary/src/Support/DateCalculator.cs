@@ -136,7 +136,7 @@ namespace WELBELIX.CommonLibrary.Support
 				++runningTotal;
 
 			// Now find how many more instances of this week day occur between the first instance and endDateTime.
-			TimeSpan span2 = endDateTime.Subtract(tempDateTime);
+			TimeSpan span2 = endDateTime.Date.Subtract(firstInstanceDateTime);
 			double numberOfWeeks = (int)(span2.Days / 7.0);
 
 			// Add number of whole weeks between first instance and endDateTime.
