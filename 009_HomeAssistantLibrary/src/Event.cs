@@ -365,13 +365,19 @@ namespace HomeAssistantLibrary
 
 		private DateTime GetNextDateForRecurrenceIntervalInMonths(int months)
 		{
+            int count = 0;
+            while (this.ReferenceDate.AddMonths(count * months) <= this.PreviousDate)
+            {
+                count++;
+            }
+
             if (this.IsDismissed)
             {
-                return this.PreviousDate.AddMonths(2 * months);
+                return this.ReferenceDate.AddMonths((count + 1) * months);
             }
             else
             {
-                return this.PreviousDate.AddMonths(months);
+                return this.ReferenceDate.AddMonths(count * months);
             }
 		}
 
@@ -418,10 +424,13 @@ namespace HomeAssistantLibrary
 			{
 				DateTime date = this.ReferenceDate;
 
+				int count = 1;
+
 				// No jump ahead here, so the loop runs once per interval since the reference date.
-				while (date.AddMonths(months) < today)
+				while (this.ReferenceDate.AddMonths(count * months) < today)
 				{
-					date = date.AddMonths(months);
+					date = this.ReferenceDate.AddMonths(count * months);
+					count++;
 				}
 
 				return date;
@@ -462,25 +471,21 @@ namespace HomeAssistantLibrary
 				}
 			}
 
-            // When dismissed the result is recomputed from today's month, two months ahead,
-            // wrapping November to January and December to February of next year.
+            // When dismissed the result moves on one more month or year from the date found above,
+            // wrapping December to January of next year.
             if (this.IsDismissed)
             {
                 if (this.RuleMonthValue != RuleMonthValue.EveryMonth)
                 {
-                    result = this.GetDateForXthDayInMonth(DateTime.Today.Year + 1, (int)this.RuleMonthValue);
+                    result = this.GetDateForXthDayInMonth(result.Year + 1, (int)this.RuleMonthValue);
                 }
-                else if (DateTime.Today.Month == 11)
+                else if (result.Month == 12)
                 {
-                    result = this.GetDateForXthDayInMonth(DateTime.Today.Year + 1, 1);
-                }
-                else if (DateTime.Today.Month == 12)
-                {
-                    result = this.GetDateForXthDayInMonth(DateTime.Today.Year + 1, 2);
+                    result = this.GetDateForXthDayInMonth(result.Year + 1, 1);
                 }
                 else
                 {
-                    result = this.GetDateForXthDayInMonth(DateTime.Today.Year, DateTime.Today.Month + 2);
+                    result = this.GetDateForXthDayInMonth(result.Year, result.Month + 1);
                 }
             }
 

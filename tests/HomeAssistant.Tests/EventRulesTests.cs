@@ -37,6 +37,8 @@ namespace HomeAssistant.Tests
 				Assert.Equal(Today.AddDays(4), weekly.NextDate);
 
 				Assert.Equal(Today, Add(application, EventManagerType.BillsAndPayments, Today.AddMonths(-2), RecurrenceInterval.Monthly).NextDate);
+				DateTime monthEnd = Add(application, EventManagerType.BillsAndPayments, new DateTime(Today.Year - 1, 1, 31), RecurrenceInterval.Monthly).NextDate;
+				Assert.Equal(DateTime.DaysInMonth(monthEnd.Year, monthEnd.Month), monthEnd.Day);
 				Assert.Equal(Today, Add(application, EventManagerType.Others, Today.AddDays(-28), RecurrenceInterval.Fortnightly).NextDate);
 				EventBase once = Add(application, EventManagerType.Appointments, Today.AddDays(5), RecurrenceInterval.None);
 				Assert.Equal(Today.AddDays(5), once.NextDate);
@@ -57,6 +59,8 @@ namespace HomeAssistant.Tests
 					expected = LastFriday(nextMonth.Year, nextMonth.Month);
 				}
 				Assert.Equal(expected, lastFriday.NextDate);
+				lastFriday.IsDismissed = true;
+				Assert.Equal(LastFriday(expected.AddMonths(1).Year, expected.AddMonths(1).Month), lastFriday.NextDate);
 			}
 		}
 
