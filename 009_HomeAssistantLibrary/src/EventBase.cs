@@ -329,7 +329,7 @@ namespace HomeAssistantLibrary
                 // reference dates.
                 if (date.Year < (today.Year - years))
                 {
-                    date = date.AddYears((today.Year - date.Year) - years);
+                    date = date.AddYears(((today.Year - date.Year - years) / years) * years);
                 }
 
 				while (date.AddYears(years) < today)
