@@ -83,14 +83,22 @@ namespace HomeAssistantLibrary
                     }
                 case EventSortField.Count:
                     {
-                        // Only yearly events have a count; any other pair compares equal and falls
-                        // through to the label order.
+                        // Only yearly events have a count; non-yearly events sort before yearly ones,
+                        // and two non-yearly events compare equal and fall through to the label order.
                         if (eventObject1 is IYearlyEvent && eventObject2 is IYearlyEvent)
                         {
                             IYearlyEvent yearlyEvent1 = (IYearlyEvent)eventObject1;
                             IYearlyEvent yearlyEvent2 = (IYearlyEvent)eventObject2;
 
                             result = comparer.Compare(yearlyEvent1.Count, yearlyEvent2.Count);
+                        }
+                        else if (eventObject1 is IYearlyEvent)
+                        {
+                            result = 1;
+                        }
+                        else if (eventObject2 is IYearlyEvent)
+                        {
+                            result = -1;
                         }
 
                         break;
