@@ -926,10 +926,7 @@ namespace HomeAssistantLibrary
 			// Mark all of the local events as not deleted
 			foreach(IEvent eventObject in Events)
 			{
-				if (DeletedEvents.ContainsKey(eventObject.Guid))
-				{
-					DeletedEvents.Remove(eventObject.Guid);
-				}
+				DeletedEvents[eventObject.Guid] = false;
 			}
 
 			// Find out which local events are public
