@@ -83,10 +83,10 @@ namespace HomeAssistantLibrary
 		/// </summary>
 		public new ITask this[int index]
 		{
-			// This indexer hides the base one so callers get an ITask without casting. Setting a
+			// This indexer wraps List so callers get an ITask without casting. Setting a
 			// value that is not an ITask makes the getter's cast throw later.
-			get{return (ITask)base[index];}
-			set{base[index] = value;}
+			get{return (ITask)List[index];}
+			set{List[index] = value;}
 		}
 
 		/// <summary>
@@ -97,7 +97,7 @@ namespace HomeAssistantLibrary
 		/// <returns>Index of new item in collection.</returns>
 		public int Add(ITask taskObject)
 		{
-			return base.Add(taskObject);
+			return List.Add(taskObject);
 		}
 	
 		/// <summary>
@@ -106,7 +106,7 @@ namespace HomeAssistantLibrary
 		/// <param name="taskObject">Task to remove.</param>
 		public void Remove(ITask taskObject)
 		{
-			base.Remove(taskObject);
+			List.Remove(taskObject);
 		}
 
 		/// <summary>
