@@ -41,7 +41,8 @@ namespace HomeAssistantLibrary
 		{
 			try
 			{
-				base.Load(binaryReader, fileVersion);
+				if (!base.Load(binaryReader, fileVersion))
+					return false;
 				// The guid is read after the base fields and must match the order used in Save.
 				m_taskGuid	= binaryReader.ReadString();
 				MakeDirty(false);
@@ -62,7 +63,8 @@ namespace HomeAssistantLibrary
 		{
 			try
 			{
-				base.Save(binaryWriter);
+				if (!base.Save(binaryWriter))
+					return false;
 				// Written after the base data. Load reads it back in the same position.
 				binaryWriter.Write(TaskGuid);
 				MakeDirty(false);
