@@ -362,7 +362,7 @@ namespace HomeAssistantLibrary
 
 			//Synchronize before saving... this helps to ensure that if save of the
 			// public file fails the network will still be synchronized
-			this.Synchronize(publicFileName);
+			SynchronizeResult syncResult = this.Synchronize(publicFileName);
 
 			// Save the list of deleted events
 			SaveDeletedEvents(syncInfoFileName);
@@ -381,7 +381,7 @@ namespace HomeAssistantLibrary
 				if (Owner.UserOptions.SynchronizePublicEvents)
 				{
 					// Save the network file
-					if (!this.Save(Path.Combine(networkPublicEventsPath, savedFileName), true, false, true, fileVersion))
+					if (syncResult == SynchronizeResult.NewerVersion || !this.Save(Path.Combine(networkPublicEventsPath, savedFileName), true, false, true, fileVersion))
 					{
 						saveResult = SaveCloseResult.FailedNetworkOnly;
 					}

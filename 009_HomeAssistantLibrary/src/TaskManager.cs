@@ -284,7 +284,7 @@ namespace HomeAssistantLibrary
 			SaveCloseResult result = SaveCloseResult.Succeeded;
 			
 			//  Synchronize to make sure we save the latest version...
-			Synchronize(fileName);
+			SynchronizeResult syncResult = Synchronize(fileName);
 
 			// sync info first since it could give a false negative to task
 			// sync checking.
@@ -308,7 +308,8 @@ namespace HomeAssistantLibrary
 			{
 				// The network folder is never created here. If it is missing, this save fails and
 				// only the network part is reported. A backup is always made on the network copy.
-				if (Save(Path.Combine(networkPath, localFileOnly), false, true, fileVersion) == false)
+				if (syncResult == SynchronizeResult.NewerVersion ||
+					Save(Path.Combine(networkPath, localFileOnly), false, true, fileVersion) == false)
 				{
 					// if it failed on the second save, let the save form know so
 					// it can popup a message box.

@@ -237,6 +237,13 @@ namespace HomeAssistant.Tests
 				Assert.Equal("Trip to the sea", first.GetManager(EventManagerType.Holidays)[0].Label);
 				Assert.Equal("Pack bags", first.TaskManager[0].Label);
 
+				WriteHeader(Path.Combine(network, "Holidays.wrmdr"), 0, first.FileVersion + 1);
+				WriteHeader(Path.Combine(network, "Tasks.wrmdr"), 0, first.FileVersion + 1);
+				Assert.Equal(SaveCloseResult.FailedNetworkOnly, first.SaveEvents());
+				Assert.Equal(SaveCloseResult.FailedNetworkOnly, first.SaveTasks());
+				Assert.Equal(8, new FileInfo(Path.Combine(network, "Holidays.wrmdr")).Length);
+				Assert.Equal(8, new FileInfo(Path.Combine(network, "Tasks.wrmdr")).Length);
+
 				first.UserOptions.NetworkPublicEventPath = Path.Combine(network, "missing");
 				first.UserOptions.NetworkTaskPath = Path.Combine(network, "missing");
 				Assert.Equal(SynchronizeResult.Failed, first.SynchronizeEvents());
