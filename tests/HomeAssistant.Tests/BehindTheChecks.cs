@@ -10,7 +10,7 @@ namespace HomeAssistant.Tests
 {
 	/// <summary>
 	/// Makes the program's model as its constructor leaves it once the start-up checks have
-	/// passed (GUIDE.md): a build from this source fails the token check, so the test begins
+	/// passed: a build from this source fails the token check, so the test begins
 	/// behind it, with the real HomeAssistantApplication in the model's field.
 	/// </summary>
 	internal static class BehindTheChecks

@@ -9,7 +9,7 @@ using Xunit;
 namespace HomeAssistant.Tests
 {
 	/// <summary>
-	/// The event jobs of the main window (shared/JOBS.md 5 and 6), in the Standard look.
+	/// The event jobs of the main window, in the Standard look.
 	/// </summary>
 	public class EventJobsTests
 	{

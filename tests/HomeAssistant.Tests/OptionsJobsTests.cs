@@ -15,8 +15,7 @@ using ColorScheme = WELBELIX.MenuFacade.ColorScheme;
 namespace HomeAssistant.Tests
 {
 	/// <summary>
-	/// The Options dialog, the reminder schedule and the Office looks (shared/JOBS.md 12, 13 and
-	/// 18).
+	/// The Options dialog, the reminder schedule and the Office looks.
 	/// </summary>
 	public class OptionsJobsTests
 	{

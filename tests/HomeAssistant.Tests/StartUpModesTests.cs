@@ -10,8 +10,8 @@ using Xunit;
 namespace HomeAssistant.Tests
 {
 	/// <summary>
-	/// What RunApplication runs once the start-up checks have passed (shared/JOBS.md 4), and the
-	/// save prompt the closes rest on.
+	/// What RunApplication runs once the start-up checks have passed, and the save prompt the
+	/// closes rest on.
 	/// </summary>
 	public class StartUpModesTests
 	{

@@ -9,7 +9,7 @@ using Xunit;
 namespace HomeAssistant.Tests
 {
 	/// <summary>
-	/// The task list (shared/JOBS.md 11) opened from the main window as the model opens it.
+	/// The task list opened from the main window as the model opens it.
 	/// </summary>
 	public class TaskJobsTests
 	{

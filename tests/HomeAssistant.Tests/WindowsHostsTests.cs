@@ -21,8 +21,8 @@ using Xunit;
 namespace HomeAssistant.Tests
 {
 	/// <summary>
-	/// The jobs that reach Windows and the internet (shared/JOBS.md 14-17 and the second start of
-	/// 4), on the stand-ins of stubs/WindowsHosts and a product web site served on loopback.
+	/// The jobs that reach Windows and the internet, and the second start, on the stand-ins of
+	/// stubs/WindowsHosts and a product web site served on loopback.
 	/// </summary>
 	public class WindowsHostsTests
 	{
