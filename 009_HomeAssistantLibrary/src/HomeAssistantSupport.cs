@@ -591,6 +591,8 @@ namespace HomeAssistantLibrary
 			FilterOperator filterOperator,
 			TaskPriority filterValue)
 		{
+			// TaskPriority lists the highest priority first, so the values go in the other way
+			// round: GreaterThan High matches UberAlles.
 			return(
 				HomeAssistantSupport.MeetsComparison(
 				(int) filterValue,
