@@ -821,7 +821,7 @@ namespace HomeAssistantControls
             {
                 if (this.SelectedIndices.Count == 1)
                 {
-                    return (int)this.SelectedIndices[0];
+                    return this.SelectedIndices[0];
                 }
                 return -1;
             }

@@ -11,7 +11,7 @@ namespace HomeAssistantLibrary
         }
         public IPersistableObject GetByIndex(int index)
         {
-            return (IPersistableObject)this[index];
+            return this[index];
         }
         /// <summary>
         /// Returns the first event with a matching Guid, or null when none matches.

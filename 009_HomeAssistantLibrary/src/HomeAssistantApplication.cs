@@ -1198,9 +1198,9 @@ namespace HomeAssistantLibrary
                 {
                     // The list is only ever added to; duplicates are not checked, so
                     // InitializeEventManagers must run only once.
-                    this.m_eventManagers = new ArrayList(); ;
+                    this.m_eventManagers = new ArrayList();
                 }
-                return (IList)this.m_eventManagers;
+                return this.m_eventManagers;
             }
         }
 
