@@ -46,10 +46,12 @@ namespace WELBELIX.CommonLibrary.Windows.Forms.Libraries
 			Application.DoEvents();
 			System.Threading.Thread.Sleep(1000);
 		
-			// An empty serverVersion, or one that is no version, is treated below as a failed
-			// check. updateInfo is shown as it is, even when empty.
-			string serverVersion = InternetLibrary.ReadTextFromFileFromWeb(productURL, versionFileName);
-			string updateInfo = InternetLibrary.ReadTextFromFileFromWeb(productURL, updateInfoFileName);
+			// The silent check gives an empty serverVersion when the download fails or its text is
+			// no version, which is treated below as a failed check. updateInfo is shown as it is,
+			// even when empty.
+			bool isNewer;
+			string serverVersion, updateInfo;
+			InternetLibrary.NewVersionExistsSilent(productURL, versionFileName, updateInfoFileName, currentVersion, out isNewer, out serverVersion, out updateInfo);
 
 			// The progress form is closed before any message box is shown, so the two never appear
 			// together.
@@ -57,16 +59,6 @@ namespace WELBELIX.CommonLibrary.Windows.Forms.Libraries
 			connectingToInternetForm = null;
 
 			DialogResult mbResult;
-			bool isNewer = false;
-			try
-			{
-				if (serverVersion!="")
-					isNewer = RegistrationLibrary.IsNewerVersion(serverVersion, currentVersion);
-			}
-			catch
-			{
-				serverVersion = "";
-			}
 		
 			if (serverVersion!="")
 			{
