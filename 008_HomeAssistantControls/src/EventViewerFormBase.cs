@@ -378,11 +378,7 @@ namespace HomeAssistantControls
 
 			// Every supported manager type is notified because the dismissed event's type is not
 			// tracked here.
-			EventManagerType[] managerTypes = HomeAssistantApplication.SupportedEventManagerTypes;
-			for (int index=0; index<managerTypes.GetLength(0); index++)
-			{
-				HomeAssistantApplication.NotifyEventsChanged(managerTypes[index]);
-			}
+			NotifyAllEventsChanged();
 			UpdateControlStatus();
 
 			// The hook runs before the selection is restored, so changes it makes to the list are
@@ -432,14 +428,19 @@ namespace HomeAssistantControls
 
 			// Every supported manager type is notified because the events may belong to more than
 			// one manager; this happens before Clear.
+			NotifyAllEventsChanged();
+			EventCollection.Clear();
+			eventViewerControl.RefreshControl();
+			UpdateControlStatus();
+		}
+
+		private void NotifyAllEventsChanged()
+		{
 			EventManagerType[] managerTypes = HomeAssistantApplication.SupportedEventManagerTypes;
 			for (int index=0; index<managerTypes.GetLength(0); index++)
 			{
 				HomeAssistantApplication.NotifyEventsChanged(managerTypes[index]);
 			}
-			EventCollection.Clear();
-			eventViewerControl.RefreshControl();
-			UpdateControlStatus();
 		}
 
 		private void ExecuteSelectAllCommand()
